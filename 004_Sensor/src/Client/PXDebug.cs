@@ -1,0 +1,12 @@
+using System;
+using System.Windows.Forms;
+
+namespace GalveRix
+{	
+	public class PXDebug
+	{
+        public static void WriteLine(String str)
+        {
+        }
+    }
+}

@@ -1,0 +1,205 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+
+using PCSComUtils.Common;
+using PCSComUtils.PCSComProtocoll;
+using PCSComUtils.PCSSerialCom;
+using PCSComProduktRahmen.RequestCom;
+using PCSComProduktRahmen.OwnMessageBox;
+
+using GalveRix.UsrCtrls;
+using PXSonic;
+
+
+namespace GalveRix
+{
+    /// <summary>
+    /// The PxProg_Frm is the main dialog of the application
+    /// </summary>
+    public partial class PXProg_Frm : Form
+    {
+
+        // DLL import to synchronus with KeyDown
+
+        [DllImport("user32.dll")]
+        public static extern short GetAsyncKeyState(Keys vKey);
+
+
+        #region Delegates
+
+        // Delegate prototype of function
+        private delegate void FunctPtrDel(Xml_SensorChannel aData);
+
+        #endregion
+
+        #region Member
+        // the sensor part lib
+        PXProg_Lib pxprog_lib;
+
+        // used for changing the image in Companywebsite button
+        Image companyImage;
+
+        // checks if the sensor view panel has been initialized, uses for saving memory by skipping the initialization
+        GalveRix.UsrCtrls.SensorView.SensorViewPanel sensorViewPanel;
+
+        // logic flag for surpressing the form closing message box
+        private Boolean surpressCloseMessage;
+
+
+        private PXSonicSensor xmlSensor;
+
+        private Boolean guilock;
+
+        private bool clicked = true;
+        private bool linienschreiber = false;
+        private bool expertMode = false;
+        private UsrCtrls.ExpertTab expertTab;
+
+        // Simulationsvariablen
+        private UInt16 simuE1;
+        private UInt16 simuE2;
+        private UInt16 simuE3;
+        private UInt16 simuE4;
+        private UInt16 simuE5;
+
+        private Byte simuA1;
+        private Byte simuA2;
+        private Byte simuA3;
+        private Byte simuA4;
+        private Byte simuA5;
+
+        private bool simu_uprg = false;
+
+        private Byte simuA1_alt = 0;
+
+        // simulation
+        private int tmp_maxEchos;
+        public bool simulationRunning;
+
+        // temporäre Speichern von Controlzuständen bei einer Änderung in Merkmal ECHO-MAX
+        private Boolean tmp_DownloadEnable;
+        private Boolean tmp_UploadEnable;
+        private Boolean tmp_AbstandEnable;
+        private Boolean tmp_ConnectIREnable;
+        private Boolean tmp_LinienschrEnable;
+        private Boolean tmp_SpeichernEnable;
+        private Boolean tmp_tsb_SpeichernEnable;
+        private Boolean tmp_SpeichernUnterEnable;
+        private Boolean tmp_DruckenEnable;
+
+
+        private static Boolean formclosing = false;
+
+        private Boolean ErrorRead = false;
+
+        private Boolean doUpload = false;    // Schreibe komplett in den Sensor
+        private Boolean doDownload = false;  // Lese komplett aus dem Sensor
+        private Boolean verzoegertSchreiben = false;  // Wenn true, dann schreibe erst nach Änderung der Divergenz-Zone in den Sensor
+
+        private Boolean ipc_error_occurred = false;
+
+        Collector collector;
+
+        // dialoginstantiations
+        About.AboutBox about;
+
+        // Wird nach dem Lesen eines Telegramms geprüft. Wird bei einzelnen Subkategorien hinzu geschaltet.
+        FunctPtrDel[] Func_BetriebssystemArr;
+        FunctPtrDel[] Func_MesswerteArr;
+        FunctPtrDel[] Func_SensorparamArr;
+        FunctPtrDel[] Func_AusgangsverhaltenArr;
+        FunctPtrDel[] Func_EingangsverhaltenArr;
+        FunctPtrDel[] Func_StatusregisterArr;
+
+
+        //Betriebssystem
+        UInt16 messwert;
+
+        UInt16 echo1;
+        UInt16 echo2;
+        UInt16 echo3;
+        UInt16 echo4;
+        UInt16 echo5;
+
+        Byte ampli1;
+        Byte ampli2;
+        Byte ampli3;
+        Byte ampli4;
+        Byte ampli5;
+
+        Byte echobreite1;
+        Byte echobreite2;
+        Byte echobreite3;
+        Byte echobreite4;
+        Byte echobreite5;
+
+        UInt16 led1;
+        UInt16 led2;
+
+        Byte rauschpegel;
+        Byte temperatur;
+
+        //Statusregister
+        Boolean sensorStatusFehler;
+        Boolean objektInBlindzone;
+
+        // ulsmessgerät
+        Boolean messfunkt_tempkomp;
+        Byte messfunkt_auswertemethode;
+        Boolean messfunkt_messwertfilterung;
+        Byte messfunkt_betriebsart;
+        Boolean schaltausgangsartNPN;
+
+        // schaltein/ausgang s2
+        Boolean schaltS2typOeffner;
+        Byte schaltS2funkt;
+
+        // schaltein/ausgang s1
+        Boolean schaltS1typOeffner;
+        Byte schaltS1funkt;
+
+        public Boolean onlinePotiFlag; // true wenn der Messagebox des Poti aufgerufen wird, della undspeichern ausgeblendet wird
+        public Boolean onlinePotiAbstandFlag; // true wenn die Abstandanzeige unter dem Poti aktiviert wird, della undspeichern ausgeblendet wird
+        public int onlinePotiS1P1Pending; // true wenn das Poti für S1P1 aufgerufen wird
+        public int onlinePotiS1P2Pending; // true wenn das Poti für S1P2 aufgerufen wird
+        public int onlinePotiS2P1Pending; // true wenn das Poti für S2P1 aufgerufen wird
+        public int onlinePotiS2P2Pending; // true wenn das Poti für S2P2 aufgerufen wird
+        public int onlinePotiANANPending; // true wenn das Poti für AN_Analog aufgerufen wird
+        public int onlinePotiANENPending; // true wenn das Poti für AN_Analog aufgerufen wird
+        public int onlinePotiMESSPending; // true wenn das Poti für Messentfernung aufgerufen wird
+
+        //messeingangsverhalten
+        Byte NR1;
+        Byte NR2;
+        Byte NR3;
+        Byte NR4;
+
+        //analougverhalten
+        Boolean analogKeinEcho;
+        Boolean analogNah;
+        Boolean analogFern;
+
+        //messverfahren
+        Boolean analogFrequAufloesung;
+        Boolean analogKennlinie;
+        Byte analogBetriebsart;
+
+        //Synchronisation
+        Byte SynchronisationBA;
+
+        //Teach-in
+        Byte TeachInBA;
+
+        //Verifizierung
+        Boolean verifyRunning;
+        Byte[] verifyData;
+
+        // for BrDownLoadEx
+        Boolean writeSensor = false;
+
+        #endregion
+
+    }
+ }
