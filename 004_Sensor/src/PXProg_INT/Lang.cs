@@ -1233,7 +1233,7 @@ namespace GalveRix
 			//------------------------
 			try
 			{
-				string path = Application.StartupPath + @"\sensortext.dat";
+				string path = Path.Combine(Application.StartupPath, "sensortext.dat");
 				StreamReader sf = new StreamReader(path, Encoding.Unicode);
 
 				// for each line
@@ -1311,7 +1311,7 @@ namespace GalveRix
 			try
 			{	
 				
-				string path = Application.StartupPath + @"\languages.dat";
+				string path = Path.Combine(Application.StartupPath, "languages.dat");
 				file = new StreamReader(path, Encoding.Unicode);
 				Changetext();
 				file.Close();

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 
 using System.Runtime.CompilerServices;
 using System.Runtime.Remoting;
@@ -79,10 +80,8 @@ namespace GalveRix
         /// </summary>
         uint irError;
 
-        [DllImport("kernel32.dll", SetLastError = true)]
-        public static extern bool QueryPerformanceCounter(out long lpPerformanceCount);
-        [DllImport("kernel32.dll", SetLastError = true)]
-        public static extern bool QueryPerformanceFrequency(out long lpPerformanceCount);
+        public static bool QueryPerformanceCounter(out long lpPerformanceCount) { lpPerformanceCount = Stopwatch.GetTimestamp(); return true; }
+        public static bool QueryPerformanceFrequency(out long lpPerformanceCount) { lpPerformanceCount = Stopwatch.Frequency; return true; }
 
         /// <summary>
         /// The processors ticks per second (get from HW at construction/init)
@@ -790,7 +789,8 @@ namespace GalveRix
             {
                 if (server != null)
                     server.Exit();
-                ChannelServices.UnregisterChannel(ipcChannel);
+                if (ipcChannel != null)
+                    ChannelServices.UnregisterChannel(ipcChannel);
             }
             catch (RemotingException) {/* ignore Channel not registered*/ }
         }
@@ -1513,6 +1513,47 @@ namespace GalveRix
         #endregion //helpers
 
         #region Ipc (Inter Prozess Communication) methods
+
+        /// <summary>
+        /// starts the server instance and connects to it
+        /// </summary>
+        /// <remarks>
+        /// the server calls back on the channel of this client (clientname)
+        /// </remarks>
+        private void StartServerInstance()
+        {
+            try
+            {
+                if (ipcChannel == null)
+                {
+                    ipcChannel = new IpcChannel(clientname);
+                    ChannelServices.RegisterChannel(ipcChannel, false);
+                    RemotingServices.Marshal(this, clientname);
+                }
+                Process.Start(Path.Combine(Application.StartupPath, servername + ".exe"), clientname);
+                server = (PXProg_Ipc.IIpcServer)Activator.GetObject(typeof(PXProg_Ipc.IIpcServer), "ipc://" + servername + "/" + servername);
+                // wait until the server listens
+                for (int i = 0; ; i++)
+                {
+                    try
+                    {
+                        if (server.UpdateInterval >= 0)
+                            return;
+                    }
+                    catch (RemotingException)
+                    {
+                        if (i >= 50)
+                            throw;
+                        Thread.Sleep(100);
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                server = null;
+                throw (new PX_Exception(Error.ServerStartCommFailed));
+            }
+        }
 
         /// <summary>
         /// kills the server instance(s)

@@ -10,11 +10,11 @@ namespace GalveRix
     {
         private UInt16 intern;
 
-        private MyUInt16()
+        public MyUInt16()
         {
         }
 
-        private MyUInt16(UInt16 v)
+        public MyUInt16(UInt16 v)
         {
             this.intern = v;
         }

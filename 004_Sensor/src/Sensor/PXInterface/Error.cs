@@ -33,18 +33,30 @@ namespace GalveRix
         [ErrorDescription("Lang.ERROR_INTERFACE")]
         NotConnected = 0x00010000,
 
-        [ErrorDescription("Lang.Lang.ERROR_INTERNAL")]
+        [ErrorDescription("Lang.ERROR_INTERNAL")]
         Internal = 0x00020000,
 
         [ErrorDescription("Lang.ERROR_FILENOTFOUND")]
         FileNotFound = 0x00060000,
-        [ErrorDescription("Lang.Lang.ERROR_INTERNAL")]
+        [ErrorDescription("Lang.ERROR_INTERNAL")]
         WinException = 0x00070000,
 
         [ErrorDescription("Lang.ERROR_IPC")]
         IpcError = 0x00080000,
         [ErrorDescription("Lang.ERROR_KEINE_ANTWORT")]
         NoReaction = 0x00090000, // MethodTimeout
+        [ErrorDescription("Lang.ERROR_IPC")]
+        RemotingExceptionOccured = 0x000A0000,
+        [ErrorDescription("Lang.ERROR_IPC")]
+        ServerStartCommFailed = 0x000B0000,
+        [ErrorDescription("Lang.ERROR_INTERFACE")]
+        RemotingNotInitialized = 0x000C0000,
+        [ErrorDescription("Lang.ERROR_INTERNAL")]
+        ReportBufferNotInitialized = 0x000D0000,
+        [ErrorDescription("Lang.ERROR_INTERNAL")]
+        ReportBufferEmpty = 0x000E0000,
+        [ErrorDescription("Lang.ERROR_KEINE_ANTWORT")]
+        WatchdogOccured = 0x000F0000,
 
         [ErrorDescription("Lang.ERROR_XML_EINTRAG")]
         XMLEntryNotFound = 0x00100000,
@@ -108,5 +120,42 @@ namespace GalveRix
         Obj_Param_Overflow = 0x00C00000,
         [ErrorDescription("Lang.ERROR_OBJ_CLOCK")]
         Obj_Clock = 0x00D00000,
+
+        // ########################## Programm
+
+        DEVICE_NAME_MISSMATCH = 0x00E00000,
+        [ErrorDescription("Lang.ERROR_XML_EINTRAG")]
+        PARSEXMLSENSOR = 0x00F00000,
+        INVALID_PARAMETER = 0x01000000,
+        UPSTREAM_INVALID = 0x01100000,
+
+        // ########################## Fehlerspeicher des Sensors (Objekt 14)
+
+        BadInitializationEepromMemoryOverride = 0x02000001,
+        BadCalibrationEepromMemoryOverride = 0x02000002,
+        ApplicationCRCFailed = 0x02000003,
+        FirmwareWatchdogReset = 0x02000004,
+        SensorHardwareMalfunction = 0x02000005,
+        UartFramingError = 0x02000010,
+        UartOverrrunError = 0x02000011,
+        UartParityErr = 0x02000012,
+        GwTransmissionReconnect = 0x02000013,
+        GwTransmissionCRCFailed = 0x02000014,
+        GwStartOfFrameMissing = 0x02000032,
+
+        // ########################## Fehlerspeicher des Sensors (Linienschreiber)
+
+        ECC_ERROR = 0x03000000,
+        GATEWAYDB1_MAX = 0x03000001,
+        GATEWAYDB2_MAX = 0x03000002,
+        GATEWAYDB3_MAX = 0x03000003,
+        GATEWAYDB4_MAX = 0x03000004,
+        GATEWAYDB5_MAX = 0x03000005,
+        GATEWAYDATALEN1 = 0x03000010,
+        GATEWAYDATALEN2 = 0x03000011,
+        GATEWAYDATALEN3 = 0x03000012,
+        GATEWAYDATALEN4 = 0x03000013,
+        GATEWAYDATALEN5 = 0x03000014,
+        GATEWAYCOMMAND = 0x03000032,
     }
 }
