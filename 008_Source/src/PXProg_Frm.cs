@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.IO.Ports;
 using System.Resources;
 using System.Threading;
@@ -8,10 +10,6 @@ using System.Windows.Forms;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using System.Xml.XPath;
-using PXProg_LIB;
-using PXProg_SON;
-using PXProg_LSL;
-using PXProg_FM;
 using System.Drawing.Printing;
 using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices.ComTypes;
@@ -23,6 +21,360 @@ namespace GalveRix
     ///
     public partial class PXProg_Frm : System.Windows.Forms.Form
     {
+        #region Konstruktor, Start und Ende
+
+        public PXProg_Frm()
+        {
+            Lang.SetLanguages();
+            InitializeComponent();
+
+            this.sensorViewPanel = new GalveRix.UsrCtrls.SensorView.SensorViewPanel();
+            this.sensorViewPanel.Dock = DockStyle.Fill;
+            this.sensorViewPanel.ErrorMessage += new GalveRix.UsrCtrls.SensorView.SensorViewPanel.ErrorMessageDel(sensorViewPanel_ErrorMessage);
+            this.spc_MainUpper.Panel2.Controls.Add(this.sensorViewPanel);
+            this.expertTab = new UsrCtrls.ExpertTab();
+            this.sendQueue = new SendQueue();
+
+            this.opensessionTimer = new System.Windows.Forms.Timer();
+            this.opensessionTimer.Tick += new System.EventHandler(this.opensessionTimer_Tick);
+            this.connectTimer = new System.Windows.Forms.Timer();
+            this.connectTimer.Interval = 1000;
+            this.connectTimer.Tick += new System.EventHandler(this.connectTimer_Tick);
+            this.simulationTimer = new System.Windows.Forms.Timer();
+            this.simulationTimer.Tick += new System.EventHandler(this.simulationTimer_Tick);
+            this.infoTimer = new System.Windows.Forms.Timer();
+            this.infoTimer.Tick += new System.EventHandler(this.infoTimer_Tick);
+            this.linienschreiberCloseTim = new System.Windows.Forms.Timer();
+            Application.AddMessageFilter(new KeyStateFilter());
+
+            InitFuncArrays();
+
+            this.pxprog_lib = new PXProg_Lib(SynchronizationContext.Current, "ULTRA-PROG-IR");
+            this.pxprog_lib.OnLibErrorOccured += new PXProg_Lib.OnLibErrorOccuredDel(pxprog_lib_OnLibErrorOccured);
+            this.pxprog_lib.OnUSBDongleError += new PXProg_Lib.OnUSBDongleErrorDel(pxprog_lib_OnUSBDongleError);
+            this.pxprog_lib.OnPXPROG_GwObj_Close += new PXProg_Lib.OnPXPROG_GwObj_CloseDel(pxprog_lib_OnPXPROG_GwObj_Close);
+            this.pxprog_lib.OnPXPROG_GwObj_Open += new PXProg_Lib.OnPXPROG_GwObj_OpenDel(pxprog_lib_OnPXPROG_GwObj_Open);
+            this.pxprog_lib.DeviceConnected += new PXProg_Lib.DeviceConnectedDel(pxprog_lib_DeviceConnected);
+            this.pxprog_lib.DeviceNotConnected += new PXProg_Lib.DeviceNotConnectedDel(pxprog_lib_DeviceNotConnected);
+            this.pxprog_lib.OnPXPROG_CollObj_Stop += new PXProg_Lib.OnPXPROG_CollObj_StopDel(pxprog_lib_OnPXPROG_CollObj_Stop);
+            this.pxprog_lib.OnPXPROG_GwObj_TXRX += new PXProg_Lib.OnPXPROG_GwObj_TXRXDel(pxprog_lib_OnPXPROG_GwObj_TXRX);
+            this.pxprog_lib.OnUSBPXP_SysObj_Vendor += new PXProg_Lib.OnUSBPXP_SysObj_VendorDel(pxprog_lib_OnUSBPXP_SysObj_Vendor);
+            this.pxprog_lib.OnUSBPXP_SysObj_Version += new PXProg_Lib.OnUSBPXP_SysObj_VersionDel(pxprog_lib_OnUSBPXP_SysObj_Version);
+            this.pxprog_lib.OnUSBPXP_SysObj_Name += new PXProg_Lib.OnUSBPXP_SysObj_NameDel(pxprog_lib_OnUSBPXP_SysObj_Name);
+            this.pxprog_lib.OnUSBPXP_SysObj_Device += new PXProg_Lib.OnUSBPXP_SysObj_DeviceDel(pxprog_lib_OnUSBPXP_SysObj_Device);
+        }
+
+        private void PXProg_Frm_Load(object sender, EventArgs e)
+        {
+            // eine beim letzten Mal offen gebliebene Sitzung wird nach dem Verbinden geschlossen
+            this.stopOnFormStarting = true;
+            if (this.pxprog_lib.LibStart() && this.pxprog_lib.USBConnect())
+                return;
+            this.connectTimer.Enabled = true;
+        }
+
+        private void PXProg_Frm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (this.saved == false)
+            {
+                DialogResult ret = MessageBox.Show(Lang.MESSAGE_GEAENDERTE_DATEI_SPEICH, Lang.MESSAGE_FRAGE, System.Windows.Forms.MessageBoxButtons.YesNoCancel, System.Windows.Forms.MessageBoxIcon.Question);
+                if (ret == System.Windows.Forms.DialogResult.Yes)
+                {
+                    if (!save())
+                    {
+                        e.Cancel = true;
+                        return;
+                    }
+                }
+                else if (ret == System.Windows.Forms.DialogResult.Cancel)
+                {
+                    e.Cancel = true;
+                    return;
+                }
+            }
+            formclosing = true;
+            this.connectTimer.Enabled = false;
+            this.simulationTimer.Enabled = false;
+            if (this.pxprog_lib.SensorOpened)
+            {
+                if (this.collector != Collector.None)
+                    this.pxprog_lib.PXPROG_CollObj_Stop();
+                this.pxprog_lib.PXPROG_GwObj_Close();
+            }
+            this.pxprog_lib.Dispose();
+        }
+
+        private void connectTimer_Tick(object sender, EventArgs e)
+        {
+            if (!this.pxprog_lib.USBConnected)
+                this.pxprog_lib.USBConnect();
+        }
+
+        private void opensessionTimer_Tick(object sender, EventArgs e)
+        {
+            // keine Antwort auf das Oeffnen der Sitzung
+            this.opensessionTimer.Enabled = false;
+            this.clicked = false;
+            this.tsb_ConnectInfrarot.Checked = false;
+            AddTextOutput(TextOutputSeverity.Error, Lang.SENSOR_KEINE_VERBINDUNG);
+        }
+
+        private void linienschreiberCloseTim_Tick(object sender, EventArgs e)
+        {
+            this.linienschreiberCloseTim.Enabled = false;
+            this.linienschreiber = false;
+        }
+
+        void sensorViewPanel_ErrorMessage(GalveRix.UsrCtrls.SensorView.SensorViewPanel obj, string message)
+        {
+            AddTextOutput(TextOutputSeverity.Error, message);
+        }
+
+        #endregion
+
+        #region Ausgabe
+
+        private void AddTextOutput(string text)
+        {
+            AddTextOutput(TextOutputSeverity.Message, text);
+        }
+
+        private void AddTextOutput(TextOutputSeverity severity, string text)
+        {
+            Color color = Color.Black;
+            if (severity == TextOutputSeverity.Warning)
+            {
+                color = Color.DarkOrange;
+                text = Lang.WARNUNG + ": " + text;
+            }
+            else if (severity == TextOutputSeverity.Error)
+            {
+                color = Color.Red;
+            }
+            this.rtb_Output.SelectionStart = this.rtb_Output.TextLength;
+            this.rtb_Output.SelectionColor = color;
+            this.rtb_Output.AppendText(text + "\n");
+            this.rtb_Output.ScrollToCaret();
+        }
+
+        #endregion
+
+        #region Sensor, Datei
+
+        /// <summary>
+        /// gibt die Menues frei, die einen Sensor brauchen
+        /// </summary>
+        private void setSensor()
+        {
+            string maxMesswert = "MMO_MESSWERT";
+            xmlSensor.GetMaxMesswertObjekt(ref maxMesswert);
+            menu_Extras_Linienschreiber.Enabled = true;
+            menu_Extras_Simulation.Enabled = true;
+            menu_Extras_MesswertTelegramme.Enabled = true;
+            menu_Extras_MesswertTelegramme_Echo5.Enabled = (maxMesswert != "MMO_MESSWERT");
+            menu_Extras_MesswertTelegramme_Messwert.Checked = true;
+            menu_Extras_MesswertTelegramme_Echo5.Checked = false;
+            collectorCommand = 16;
+            collectorExp = 7;
+            sensorViewPanel.MaxEchos = 1;
+            menu_Datei_SpeichernUnter.Enabled = true;
+            menu_Datei_Drucken.Enabled = true;
+        }
+
+        private string getSensorTranslatedDescriptiontext()
+        {
+            if (xmlSensor.Beschreibung == "")
+                return Lang.SENSOR_DB_BESCHREIBUNG_FEHLER;
+            return Lang.TranslateXML(xmlSensor.Beschreibung);
+        }
+
+        /// <summary>
+        /// zeigt einen geladenen Parametersatz an
+        /// </summary>
+        /// <param name="sensor">Sensor aus Datei oder Datenbank</param>
+        /// <param name="path">Datei des Anwenders, "" bei Datenbank</param>
+        private void showSensor(PXSonicSensor sensor, string path)
+        {
+            this.xmlSensor = sensor;
+            this.setSensor();
+            this.sensorViewPanel.Sensor = xmlSensor;
+            this.rtb_describtion.Text = getSensorTranslatedDescriptiontext();
+            this.tb_Sensorname.Text = xmlSensor.MLFB;
+            this.connectEvents();
+            this.sensorPath = path;
+            this.Text = (path != "") ? "ULTRA-PROG-IR - " + path : "ULTRA-PROG-IR";
+            this.menu_Datei_Speichern.Enabled = (path != "");
+            this.tsb_Speichern.Enabled = true;
+            this.tsb_Download.Enabled = this.pxprog_lib.USBConnected;
+        }
+
+        private void openFile()
+        {
+            openFileDialog1.Filter = Lang.DATEIEN_SENSOR + " *.xml|*.xml|" + Lang.DATEIEN_ALLE + " *.*|*.*";
+            openFileDialog1.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            openFileDialog1.FileName = "";
+            if (openFileDialog1.ShowDialog() != DialogResult.OK)
+                return;
+            PXSonicSensor sensor = PXProg_FileMgmt.LoadSensorFile(openFileDialog1.FileName);
+            if (sensor == null)
+            {
+                MessageBox.Show(Lang.MESSAGE_DATEI_LADEN_FEHLER, Lang.FEHLER, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            showSensor(sensor, openFileDialog1.FileName);
+        }
+
+        private bool save()
+        {
+            if (sensorPath == "")
+            {
+                menu_Datei_SpeichernUnter_Click(null, null);
+                return saved;
+            }
+            try
+            {
+                PXProg_FileMgmt.SaveSensor(sensorPath, xmlSensor.GetPXSensor());
+                ResetAsterisk();
+                return true;
+            }
+            catch (Exception)
+            {
+                MessageBox.Show(Lang.SPEICHERNFEHLER, Lang.FEHLER, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// verwirft laufende Uebertragungen
+        /// </summary>
+        private void rollback()
+        {
+            this.verifyRunning = false;
+            this.doVerify = false;
+            this.doUpload = false;
+            this.doDownload = false;
+        }
+
+        /// <summary>
+        /// Anzeige nach Verlust der IR-Verbindung
+        /// </summary>
+        private void resetOnIRConnectionLost()
+        {
+            this.collector = Collector.None;
+            this.tsb_Abstand.Checked = false;
+            this.tsb_Abstand.Enabled = false;
+            this.sensorViewPanel.ShowDistance = false;
+            this.tsb_ProgressInfrarotSession.Style = ProgressBarStyle.Blocks;
+            this.tsb_ProgressInfrarotSession.Value = 0;
+            this.menu_Sensor.Enabled = false;
+            this.tsb_lbl_SensorConnected.ForeColor = Color.Tomato;
+            this.tsb_lbl_SensorConnected.Text = Lang.IR_SENSOR_NICHT_VERBUNDEN;
+            this.tsb_ConnectInfrarot.Checked = false;
+            this.tsb_ConnectInfrarot.Text = Lang.IR_VERBINDE_SENSOR;
+            this.opensessionTimer.Enabled = false;
+            this.clicked = false;
+            Wait.EndDialog();
+        }
+
+        #endregion
+
+        #region Menue
+
+        private void menu_Datei_SensorOeffnen_Click(object sender, EventArgs e)
+        {
+            List<string> files = PXProg_FileMgmt.GetSensorFiles();
+            if (files == null || files.Count == 0)
+            {
+                MessageBox.Show(Lang.SENSOR_DB_FEHLER, Lang.FEHLER, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            string name = SensorKatalog.ShowModal(files);
+            if (name == null)
+                return;
+            PXSonicSensor sensor = PXProg_FileMgmt.LoadSensor(name);
+            if (sensor == null)
+            {
+                MessageBox.Show(Lang.MESSAGE_DATEI_LADEN_FEHLER, Lang.FEHLER, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            AddTextOutput(Lang.LADE_SENSORBESCHREIBUNG + ": " + sensor.MLFB);
+            showSensor(sensor, "");
+        }
+
+        private void menu_Datei_Beenden_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void menu_Hilfe_Hilfe_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                Process.Start(Path.Combine(Path.Combine(Application.StartupPath, "help"), "ULTRA-PROG-IR.htm"));
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void menu_Hilfe_Info_Click(object sender, EventArgs e)
+        {
+            about = new About.AboutBox();
+            about.AktivateExpertMode += new About.AboutBox.AktivateExpertModeDel(about_AktivateExpertMode);
+            if (pxprog_device_name == "" && pxprog_lib.USBConnected)
+            {
+                about.ShowAnimation(Lang.ABOUT_GERAET_WIRD_ABGEFRAGT);
+                pxprog_lib.USBPXP_SysObj_Device();
+                infoTimer.Interval = 5000;
+                infoTimer.Enabled = true;
+            }
+            else
+            {
+                ShowAboutBox();
+            }
+        }
+
+        #endregion
+
+        #region Simulation
+
+        private void simulationTimer_Tick(object sender, EventArgs e)
+        {
+            // Pfeiltasten: links/rechts verschiebt das Echo, auf/ab aendert die Amplitude
+            ushort step = (ushort)Math.Max(1, (UInt16)simu_erfassung.Actual / 100);
+            if (GetAsyncKeyState(Keys.Left) != 0)
+                simuE1 = (ushort)Math.Max(0, simuE1 - step);
+            if (GetAsyncKeyState(Keys.Right) != 0)
+                simuE1 = (ushort)Math.Min((UInt16)simu_erfassung.Actual, simuE1 + step);
+            if (GetAsyncKeyState(Keys.Up) != 0 && simuA1 < 100)
+                simuA1++;
+            if (GetAsyncKeyState(Keys.Down) != 0 && simuA1 > 0)
+                simuA1--;
+            sensorViewPanel.SetSimuData(simuE1, simuA1, simuE2, simuA2, simuE3, simuA3, simuE4, simuA4, simuE5, simuA5);
+        }
+
+        private void EndeSimulation()
+        {
+            simulationRunning = false;
+            this.simulationTimer.Enabled = false;
+            tsb_Download.Enabled = tmp_DownloadEnable;
+            tsb_Upload.Enabled = tmp_UploadEnable;
+            tsb_Abstand.Enabled = tmp_AbstandEnable;
+            tsb_ConnectInfrarot.Enabled = tmp_ConnectIREnable;
+            menu_Extras_Linienschreiber.Enabled = tmp_LinienschrEnable;
+            menu_Datei_Speichern.Enabled = tmp_SpeichernEnable;
+            tsb_Speichern.Enabled = tmp_tsb_SpeichernEnable;
+            menu_Datei_SpeichernUnter.Enabled = tmp_SpeichernUnterEnable;
+            menu_Datei_Drucken.Enabled = tmp_DruckenEnable;
+            this.sensorViewPanel.MaxEchos = this.tmp_maxEchos;
+            menu_Extras_Simulation.Text = Lang.SIMU_STARTEN;
+            menu_Extras_Simulation.Checked = false;
+            sensorViewPanel.ShowDistance = false;
+            this.AddTextOutput(Lang.SIMU_BEENDET);
+        }
+
+        #endregion
+
         private void menu_Extras_MesswertTelegramme_Click(object sender, EventArgs e)
         {
             ToolStripMenuItem menuitem = (ToolStripMenuItem)sender;
@@ -157,7 +509,7 @@ namespace GalveRix
                 items[4] = "???";
             }
 
-            bool retVal = PXProg_Linienschreiber.ShowModal(pxprog_lib, startsession, (UInt16)erfassung.Actual, expertMode, items);
+            bool retVal = GalveRix_Linienschreiber.ShowModal(pxprog_lib, startsession, (UInt16)erfassung.Actual, expertMode, items);
             if (retVal && pxprog_lib.SensorOpened == false)
             {
                 linienschreiber = false;
@@ -615,7 +967,7 @@ namespace GalveRix
             guilock = false;
         }
 
-        private void pxprog_lib_OnLibErrorOccured(PX_Err.Error error, string what)
+        private void pxprog_lib_OnLibErrorOccured(Error error, string what)
         {
             if (formclosing) return;
             if (linienschreiber) return;
@@ -627,11 +979,11 @@ namespace GalveRix
             resetOnIRConnectionLost();
             AddTextOutput(Lang.FEHLER + ": " + ErrorDescription.GetDescription(error));
             Wait.EndDialog();
-            if (error == PX_Err.Error.DEVICE_NAME_MISSMATCH)
+            if (error == Error.DEVICE_NAME_MISSMATCH)
             {
                 MessageBox.Show(ErrorDescription.GetDescription(error), Lang.FEHLER, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
-            if (error == PX_Err.Error.IPC_CONNECTION)
+            if (error == Error.IpcError)
             {
                 if (this.ipc_error_occurred)
                 {
@@ -644,7 +996,7 @@ namespace GalveRix
                 Close();
             }
         }
-        private void pxprog_lib_OnUSBDongleError(PX_Err.Error ErrorCode)
+        private void pxprog_lib_OnUSBDongleError(Error ErrorCode)
         {
             if (formclosing) return;
             if (linienschreiber) return;
@@ -775,7 +1127,7 @@ namespace GalveRix
                 this.sensorPath = "";
                 this.Text = "ULTRA-PROG-IR";
             }
-            catch (PXProg_SON.PX_Exception ex)
+            catch (PX_Exception ex)
             {
                 this.xmlSensor = null;
                 this.resetOnIRConnectionLost();
@@ -786,7 +1138,7 @@ namespace GalveRix
                 menu_Datei_Speichern.Enabled = false;
                 tsb_Speichern.Enabled = false;
                 menu_Datei_Drucken.Enabled = false;
-                if (ex.Error == PX_Err.Error.PARSEXMLSENSOR)
+                if (ex.Error == Error.PARSEXMLSENSOR)
                 {
                     this.AddTextOutput(PXProg_Frm.TextOutputSeverity.Error, ErrorDescription.GetDescription(ex.Error) + ": " + ex.What);
                 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
-using FirmwareManagement;
 
 namespace GalveRix
 {
@@ -15,7 +14,7 @@ namespace GalveRix
             {
                 if (pxprog_lib.USBConnected && pxprog_lib.SensorOpened) 
                 {
-                    if (pxprog_lib.Communicating || collector != Collector.CollNone)
+                    if (pxprog_lib.Communicating || collector != Collector.None)
                     {
                         sendQueue.AddReadStuff(command, verifyLength);
                         if (collector == Collector.CollRunning)
@@ -40,7 +39,7 @@ namespace GalveRix
             }
         }
 
-        private void gwObj_Write(byte command, byte verifyLength, byte[] data)
+        private void gwObj_Write(byte command, byte verifyLength, params byte[] data)
         {
             try
             {
@@ -56,7 +55,7 @@ namespace GalveRix
                         return;
                     }
 
-                    if (pxprog_lib.Communicating || collector != Collector.CollNone)
+                    if (pxprog_lib.Communicating || collector != Collector.None)
                     {                        
                         sendQueue.AddWriteStuff(command, verifyLength, data);
                         if (collector == Collector.CollRunning)

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using ExportPXM.MiniLibrary;
-using PXProg.PXProg_Lib;
 
 namespace GalveRix
 {
@@ -218,11 +216,7 @@ namespace GalveRix
             this.rtb_Output.Text = "";
 
             //imageList
-            this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList.ImageStream")));
             this.imageList.TransparentColor = System.Drawing.Color.Transparent;
-            this.imageList.Images.SetKeyName(0, "Closed.png");
-            this.imageList.Images.SetKeyName(1, "Administrative_Tools.png");
-            this.imageList.Images.SetKeyName(2, "Archive.png");
 
 
             //toolStripContainer
@@ -274,7 +268,7 @@ namespace GalveRix
             this.menu_Datei_Neu.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.N | System.Windows.Forms.Keys.Control)));
             this.menu_Datei_Neu.Size = new System.Drawing.Size(170, 22);
             this.menu_Datei_Neu.Text = "&Neu";
-            this.menu_Datei_Neu.Click += new System.EventHandler(this.menu_Datei_Neu_Click);
+            this.menu_Datei_Neu.Click += new System.EventHandler(this.tsb_Neu_Click);
             //
             this.menu_Datei_Oeffnen.Image = ((System.Drawing.Image)(resources.GetObject("menu_Datei_Oeffnen.Image")));
             this.menu_Datei_Oeffnen.ImageTransparentColor = System.Drawing.Color.Magenta;
@@ -283,7 +277,7 @@ namespace GalveRix
             this.menu_Datei_Oeffnen.Size = new System.Drawing.Size(170, 22);
             this.menu_Datei_Oeffnen.Text = "Ö&ffnen";
             //
-            this.menu_Datei_Oeffnen.Click += new System.EventHandler(this.menu_Datei_Oeffnen_Click);
+            this.menu_Datei_Oeffnen.Click += new System.EventHandler(this.tsb_Oeffnen_Click);
             //
             this.menu_Datei_SensorOeffnen.Name = "menu_Datei_SensorOeffnen";
             this.menu_Datei_SensorOeffnen.Size = new System.Drawing.Size(170, 22);

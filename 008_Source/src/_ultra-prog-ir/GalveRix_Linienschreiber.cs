@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using GalveRix_LinienschreiberLib;
+using PXProg_LinienschreiberLib;
 
 namespace GalveRix
 {
@@ -14,8 +14,8 @@ namespace GalveRix
     {
         static bool rereadSensor = false;
         private System.ComponentModel.IContainer components;
-        private GalveRix_LinienschreiberLib.UC_Linienschreiber linienschreiber;
-        private static GalveRix_Lib galverixLib_Instance;
+        private PXProg_LinienschreiberLib.UC_Linienschreiber linienschreiber;
+        private static PXProg_Lib galverixLib_Instance;
 
         protected override void Dispose(bool disposing)
         {
@@ -83,7 +83,7 @@ namespace GalveRix
 
         }
 
-        public static bool ShowModal(   GalveRix_Lib GalveRixLib_Instance,
+        public static bool ShowModal(   PXProg_Lib GalveRixLib_Instance,
                                         bool collRunning, 
                                         UInt16 erfassung,
                                         bool expertMode,

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.Security.Cryptography;
 
 using GalveRix;
-using PXProgSON;
 
 namespace GalveRix
 {

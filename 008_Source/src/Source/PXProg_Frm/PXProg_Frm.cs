@@ -4,13 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Reflection;
 using GalveRix.UsrCtrls.SensorView;
-using GalveRix.UsrCtrls.SensorConfigView;
-using GalveRix.UsrCtrls.SensorConfigView.Converters;
-using GalveRix.UsrCtrls.SensorConfigView.Editors;
-using GalveRix.UsrCtrls.FrEsTlListBox;
-using GalveRix.UsrCtrls.SensorConfigView.ButtonEditDialog;
 
-using PXProg.ToolLib;
 using GalveRix.Properties;
 
 namespace GalveRix
@@ -176,7 +170,7 @@ namespace GalveRix
 				string errText = "";
 				switch (received[1]) {
 					case 0:
-						errText = ErrorDescription.GetDescription(Error.None);
+						errText = ErrorDescription.GetDescription(Error.NoError);
 						break;
 					case 1:
 						errText = ErrorDescription.GetDescription(Error.BadInitializationEepromMemoryOverride);

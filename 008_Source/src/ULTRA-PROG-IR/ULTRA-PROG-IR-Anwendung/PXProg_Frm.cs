@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Media;
 using System.Diagnostics;
-using PXProg.Log;
 using GalveRix.UsrCtrls;
 using Microsoft.Win32;
 
@@ -39,7 +38,7 @@ namespace GalveRix
                 
                 MinMaxDef aEnde = new MinMaxDef();                                              
 
-                xmlSensor.GetAnalogEnde("ANALOGAUSGANG1", out aEnde, out nothing);
+                xmlSensor.GetAnalogEnde("ANALOGAUSGANG1", ref aEnde, ref nothing);
 
                 if (!verifyRunning)
                     {
@@ -175,12 +174,12 @@ namespace GalveRix
                 {
                 AddTextOutput(Lang.GELESEN + ": " + s_gwObj);              
 
-                MinMaxDef myKey;
-                MinMaxDef myAdress;
+                MinMaxDef myKey = new MinMaxDef();
+                MinMaxDef myAdress = new MinMaxDef();
 
-                bool dummy;
+                bool dummy = false;
 
-                xmlSensor.GetFreigabeSyncAdressen(out myKey, out myAdress, out dummy);
+                xmlSensor.GetFreigabeSyncAdressen(ref myKey, ref myAdress, ref dummy);
 
                 MyUInt16 val = new MyUInt16((ushort)0);
                 val.SetLoByte(received[1]);
@@ -251,12 +250,12 @@ namespace GalveRix
 
                 
 
-                MinMaxDef myKey;
-                MinMaxDef myAdress;
+                MinMaxDef myKey = new MinMaxDef();
+                MinMaxDef myAdress = new MinMaxDef();
 
-                bool dummy;
+                bool dummy = false;
 
-                xmlSensor.GetFreigabeSyncAdressen(out myKey, out myAdress, out dummy);
+                xmlSensor.GetFreigabeSyncAdressen(ref myKey, ref myAdress, ref dummy);
 
                 MyUInt16 val = new MyUInt16((ushort)0);
                 val.SetLoByte(received[1]);
@@ -406,7 +405,7 @@ namespace GalveRix
 
                 if (!verifyRunning)
                     {
-                    xmlSensor.GetPotiEinstellbereich(out aEnde, out eEnde, out nothing);
+                    xmlSensor.GetPotiEinstellbereich(ref aEnde, ref eEnde, ref nothing);
 
                     aEnde.Actual = val;
                     xmlSensor.SetPotiEinstellbereich(aEnde, eEnde);
@@ -427,7 +426,7 @@ namespace GalveRix
                         {
                         QueueClear();
                         AddTextOutput(TextOutputSeverity.Error, s_einstellbereich + ". " + Lang.VER_NICHT_ERFOLGREICH);
-                        xmlSensor.GetPotiEinstellbereich(out aEnde, out eEnde, out nothing);
+                        xmlSensor.GetPotiEinstellbereich(ref aEnde, ref eEnde, ref nothing);
 
                         aEnde.Actual = val;
                         xmlSensor.SetPotiEinstellbereich(aEnde, eEnde);
@@ -484,7 +483,7 @@ namespace GalveRix
 
                 if (!verifyRunning)
                     {
-                    xmlSensor.GetPotiEinstellbereich(out aEnde, out eEnde, out nothing);
+                    xmlSensor.GetPotiEinstellbereich(ref aEnde, ref eEnde, ref nothing);
 
                     eEnde.Actual = val;
                     xmlSensor.SetPotiEinstellbereich(aEnde, eEnde);
@@ -507,7 +506,7 @@ namespace GalveRix
                         {
                         QueueClear();
                         AddTextOutput(TextOutputSeverity.Error, s_einstellbereich + "; " + Lang.VER_NICHT_ERFOLGREICH);
-                        xmlSensor.GetPotiEinstellbereich(out aEnde, out eEnde, out nothing);
+                        xmlSensor.GetPotiEinstellbereich(ref aEnde, ref eEnde, ref nothing);
 
                         eEnde.Actual = val;
                         xmlSensor.SetPotiEinstellbereich(aEnde, eEnde);

@@ -2,12 +2,8 @@ namespace GalveRix
 {
     using System;
     using System.Windows.Forms;
-    using PXProg.Functions;
     using GalveRix.UsrCtrls.SensorView;
 
-    using PXAccessLib;
-    using PXProg_INT;
-    using PXProg_SON;
 
     public partial class PXProg_Frm : Form
     {

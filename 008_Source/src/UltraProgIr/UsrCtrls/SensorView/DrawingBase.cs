@@ -1,9 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Message;
 using GalveRix;
-using GalveRix.Messages;
 
 namespace GalveRix.UsrCtrls.SensorView
 {

@@ -480,7 +480,7 @@ namespace GalveRix.UsrCtrls.SensorView
             drawingAreaHeight = this.Height - offsetTop - offsetBottom;
 
             sensorgraphic.Location = new PointF(offsetLeft, offsetTop);
-            sensorgraphic.SizeF = new SizeF(drawingAreaWidth, drawingAreaHeight);
+            sensorgraphic.Size = new SizeF(drawingAreaWidth, drawingAreaHeight);
 
             int aktiveAnalogs = 0;
             foreach (Analog a in analogList)
@@ -1614,7 +1614,7 @@ namespace GalveRix.UsrCtrls.SensorView
                     e.Graphics.DrawString(Lang.KEIN_ECHO, font, Brushes.Black, new PointF(6, 10));
                 }
 
-                if(((GalveRix.Frm.GalveRix_Frm)this.TopLevelControl).simulationRunning)
+                if(((GalveRix.PXProg_Frm)this.TopLevelControl).simulationRunning)
                 {
                     SizeF s = e.Graphics.MeasureString(Lang.SIMU_HINWEIS, font);
                     e.Graphics.DrawString(Lang.SIMU_HINWEIS, font, Brushes.Black, new PointF((Size.Width - s.Width) / 2, Size.Height - s.Height * 3 / 2));

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
+using GalveRix_Frm = GalveRix.PXProg_Frm;
 
 namespace GalveRix.UsrCtrls.SensorView
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing.Printing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using PXProg_LIB;
 using GalveRix.UsrCtrls.SensorView;
 
 

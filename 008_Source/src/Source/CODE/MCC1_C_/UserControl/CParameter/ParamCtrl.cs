@@ -295,7 +295,7 @@ namespace GalveRix.UsrCtrls
             PX_Exception px_ex;
 
             //Betriebsart
-            px_ex = new PX_Exception(Error.NO_ERROR);
+            px_ex = new PX_Exception(Error.NoError);
             this.haveBetriebsarten =
                 this.sensor.GetBetriebsarten(ref this.betriebsarten, ref this.aktBetriebsart, ref this.uprogBetriebsarten);
             foreach (string ba in this.betriebsarten)

@@ -113,7 +113,7 @@ namespace GalveRix.UsrCtrls.SensorView
 	    if(guilock) return;
 	    guilock = true;
 	    String Ausgang = "";
-	    sensor.GetSchaltausgang(this.pin, out Ausgang);
+	    sensor.GetSchaltausgang(this.pin, ref Ausgang);
 	    if(Ausgang == schaltausgang) {
 		this.cbo_Schaltpunkte.SelectedItem = Helper.GetSchaltBetriebsart(schaltbetriebsart);
 		this.schaltbetriebsart = schaltbetriebsart;
@@ -126,7 +126,7 @@ namespace GalveRix.UsrCtrls.SensorView
 	    if(guilock) return;
 	    guilock = true;
 	    String Ausgang = "";
-	    sensor.GetSchaltausgang(this.pin, out Ausgang);
+	    sensor.GetSchaltausgang(this.pin, ref Ausgang);
 	    if(Ausgang == schaltausgang) {
 		this.rdbut_Output_Closer.Checked = schliesser;
 		this.rdbut_Output_Opener.Checked = !schliesser;
@@ -250,7 +250,7 @@ namespace GalveRix.UsrCtrls.SensorView
 	    if(guilock) return;
 	    guilock = true;
 	    String Ausgang = "";
-	    sensor.GetSchaltausgang(this.pin, out Ausgang);
+	    sensor.GetSchaltausgang(this.pin, ref Ausgang);
 	    String t = Helper.GetSchaltBetriebsartFromLang((String)cbo_Schaltpunkte.SelectedItem);
 	    sensor.SetSchaltBetriebsart(Ausgang, t);
 	    schaltbetriebsart = t;
@@ -261,7 +261,7 @@ namespace GalveRix.UsrCtrls.SensorView
 	private void DecodeAttributes() {
 	    guilock = true;
 	    //Schaltausgang ermitteln
-	    sensor.GetSchaltausgang(this.pin, out this.schaltausgang);
+	    sensor.GetSchaltausgang(this.pin, ref this.schaltausgang);
 
 	    Handle_Schaltpunkte();
 
@@ -285,7 +285,7 @@ namespace GalveRix.UsrCtrls.SensorView
 	    List<string> modi = new List<string>();
 	    string modus="";
 	    Boolean uprog=false;
-	    sensor.GetSchaltBetriebsart(this.schaltausgang, out modi, out modus,out uprog);
+	    sensor.GetSchaltBetriebsart(this.schaltausgang, ref modi, ref modus,ref uprog);
 	    Boolean hatmoeglichkeit1sp = true;
 	    Boolean hatmoeglichkeit2sp = true;
 	    foreach (String m in modi) {
@@ -427,7 +427,7 @@ namespace GalveRix.UsrCtrls.SensorView
 	private void Handle_Schaltbetriebsart() {
 	    List<string> modi = new List<string>();	    
 	    string aktuelleBetriebsart = "";
-	    haveSchaltBetriebsart = sensor.GetSchaltBetriebsart(this.schaltausgang, out modi, out aktuelleBetriebsart,out uprog_schaltbetriebsart);
+	    haveSchaltBetriebsart = sensor.GetSchaltBetriebsart(this.schaltausgang, ref modi, ref aktuelleBetriebsart,ref uprog_schaltbetriebsart);
 	    if (haveSchaltBetriebsart) {
 		foreach (String m in modi) {
 		    cbo_Schaltpunkte.Items.Add(Helper.GetSchaltBetriebsart(m));
@@ -445,14 +445,14 @@ namespace GalveRix.UsrCtrls.SensorView
 	private Boolean uprog_AlarmAmplitude = false;
 	private void Handle_AlarmAmplitude() {
 	    if (this.schaltausgang != "SCHALTAUSGANG2") return;
-	    haveAlarmAmplitude = sensor.GetAlarmEchoamplitude(out this.alarmampl, out uprog_AlarmAmplitude);
+	    haveAlarmAmplitude = sensor.GetAlarmEchoamplitude(ref this.alarmampl, ref uprog_AlarmAmplitude);
 	    if(haveAlarmAmplitude) this.txt_EchoAmpliAlarm.Text = this.alarmampl.Actual.ToString();
 	}
 
 	private void Handle_Potis() {
 	    List<string> pot_modi = new List<string>();
-	    havepoti1 = sensor.GetPoti1(out pot_modi, out this.poti1,out uprog_poti1);
-	    havepoti2 = sensor.GetPoti2(out pot_modi, out this.poti2,out uprog_poti2);
+	    havepoti1 = sensor.GetPoti1(ref pot_modi, ref this.poti1,ref uprog_poti1);
+	    havepoti2 = sensor.GetPoti2(ref pot_modi, ref this.poti2,ref uprog_poti2);
 	}
 
 	private Boolean haveSP1 = false;
@@ -465,9 +465,9 @@ namespace GalveRix.UsrCtrls.SensorView
 	private Boolean uprog_poti2 = false;
 	private void Handle_Schaltpunkte() {
 	    string ausgang = "";
-	    sensor.GetSchaltausgang(this.pin, out ausgang);
-	    haveSP1 = sensor.GetSchaltpunkt1(ausgang, out this.sp1, out uprog_sp1);
-	    haveSP2 = sensor.GetSchaltpunkt2(ausgang, out this.sp2, out uprog_sp2);
+	    sensor.GetSchaltausgang(this.pin, ref ausgang);
+	    haveSP1 = sensor.GetSchaltpunkt1(ausgang, ref this.sp1, ref uprog_sp1);
+	    haveSP2 = sensor.GetSchaltpunkt2(ausgang, ref this.sp2, ref uprog_sp2);
 
 	    Handle_Potis();
 
@@ -487,7 +487,7 @@ namespace GalveRix.UsrCtrls.SensorView
 	private Boolean npn_stellung = false;
 	private Boolean uprog_npn = false;
 	private void Handle_PNP_NPN() {	   
-	    haveNPN = sensor.GetSchaltausgangNPN(this.schaltausgang, out this.npn_stellung, out uprog_npn);
+	    haveNPN = sensor.GetSchaltausgangNPN(this.schaltausgang, ref this.npn_stellung, ref uprog_npn);
 	    if(haveNPN) {
 		this.rdbut_Output_NPN.Checked = this.npn_stellung;
 		this.rdbut_Output_PNP.Checked = !this.npn_stellung;
@@ -497,9 +497,9 @@ namespace GalveRix.UsrCtrls.SensorView
 	private void Handle_Sensorparameter() {
 	    MinMaxDef tempmmx=new MinMaxDef();
 	    Boolean tempb=false;
-	    sensor.GetBlindzone(out tempmmx, out tempb);
+	    sensor.GetBlindzone(ref tempmmx, ref tempb);
 	    this.blindzone = (ushort)tempmmx.Actual;
-	    sensor.GetErfassungsbereich(out tempmmx, out tempb);
+	    sensor.GetErfassungsbereich(ref tempmmx, ref tempb);
 	    this.erfassung = (ushort)tempmmx.Actual;
 	}
 	
@@ -507,7 +507,7 @@ namespace GalveRix.UsrCtrls.SensorView
 	private Boolean schliesser_stellung = false;
 	private Boolean uprog_schiesser = false;
 	private void Handle_Schliesser_Oeffner() {
-	    haveSchliesser = sensor.GetSchaltausgangSchliesser(this.schaltausgang, out this.schliesser_stellung, out uprog_schiesser);
+	    haveSchliesser = sensor.GetSchaltausgangSchliesser(this.schaltausgang, ref this.schliesser_stellung, ref uprog_schiesser);
 	    if(haveSchliesser) {
 		this.rdbut_Output_Closer.Checked = this.schliesser_stellung;
 		this.rdbut_Output_Opener.Checked = !this.schliesser_stellung;
@@ -531,9 +531,9 @@ namespace GalveRix.UsrCtrls.SensorView
 		List<string> hysteresetyp_modi = new List<string>();
 		string aktuelletyp = "";
 		MinMaxDef hysteresewert_tmp = new MinMaxDef();
-		haveHystereseSP1 = sensor.GetHysterese(this.schaltausgang, "SP1", out hysteresetyp_modi, out aktuelletyp, out hysteresewert_tmp);
+		haveHystereseSP1 = sensor.GetHysterese(this.schaltausgang, "SP1", ref hysteresetyp_modi, ref aktuelletyp, ref hysteresewert_tmp);
 		if (haveHystereseSP1) {
-		    sensor.GetHystereseProgbar(this.schaltausgang, "SP1", out uprog_hystereseSP1);
+		    sensor.GetHystereseProgbar(this.schaltausgang, "SP1", ref uprog_hystereseSP1);
 		    this.txt_HystereseSP1Wert.Text = hysteresewert_tmp.Actual.ToString();
 		    foreach (string m in hysteresetyp_modi) {
 			String wert = Helper.GetHystLangFromConstant(m);
@@ -550,9 +550,9 @@ namespace GalveRix.UsrCtrls.SensorView
 		List<string> hysteresetyp_modi = new List<string>();
 		string aktuelletyp = "";
 		MinMaxDef hysteresewert_tmp = new MinMaxDef();
-		haveHystereseSP2 = sensor.GetHysterese(this.schaltausgang, "SP2", out hysteresetyp_modi, out aktuelletyp, out hysteresewert_tmp);
+		haveHystereseSP2 = sensor.GetHysterese(this.schaltausgang, "SP2", ref hysteresetyp_modi, ref aktuelletyp, ref hysteresewert_tmp);
 		if(haveHystereseSP2) {
-		    sensor.GetHystereseProgbar(this.schaltausgang, "SP1", out uprog_hystereseSP2);
+		    sensor.GetHystereseProgbar(this.schaltausgang, "SP1", ref uprog_hystereseSP2);
 		    this.txt_HystereseSP2Wert.Text = hysteresewert_tmp.Actual.ToString();
 		    foreach(string m in hysteresetyp_modi) {
 			String wert = Helper.GetHystLangFromConstant(m);
@@ -575,8 +575,8 @@ namespace GalveRix.UsrCtrls.SensorView
 	    MinMaxDef einverz = new MinMaxDef();
 	    MinMaxDef ausverz = new MinMaxDef();
 	    if (haveSP1 || haveSP2) {
-		haveEinverz = sensor.GetEinschaltverzoegerung(this.schaltausgang, out einverz, out uprog_EinVerz);
-		haveAusverz = sensor.GetAusschaltverzoegerung(this.schaltausgang, out ausverz, out uprog_AusVerz);
+		haveEinverz = sensor.GetEinschaltverzoegerung(this.schaltausgang, ref einverz, ref uprog_EinVerz);
+		haveAusverz = sensor.GetAusschaltverzoegerung(this.schaltausgang, ref ausverz, ref uprog_AusVerz);
 	    }
 	    if(haveEinverz) {
 		this.txt_EinVerz.Text = einverz.Actual.ToString();
@@ -637,7 +637,7 @@ namespace GalveRix.UsrCtrls.SensorView
 		ushort value = ushort.Parse(this.txt_SP1.Text);
 		MinMaxDef mmx=new MinMaxDef();
 		Boolean tmp=false;
-		sensor.GetSchaltpunkt1(this.schaltausgang, out mmx, out tmp);
+		sensor.GetSchaltpunkt1(this.schaltausgang, ref mmx, ref tmp);
 		
 		#region schreibende Prüfungen
 		if ((value > erfassung || value < blindzone) && !expert) {
@@ -687,7 +687,7 @@ namespace GalveRix.UsrCtrls.SensorView
 		ushort value = ushort.Parse(this.txt_SP2.Text);
 		MinMaxDef mmx=new MinMaxDef();
 		Boolean tmp=false;
-		sensor.GetSchaltpunkt2(this.schaltausgang, out mmx, out tmp);
+		sensor.GetSchaltpunkt2(this.schaltausgang, ref mmx, ref tmp);
 		
 		#region schreibende Prüfungen
 		if ((value > erfassung || value < blindzone) && !expert) {
@@ -726,7 +726,7 @@ namespace GalveRix.UsrCtrls.SensorView
 	    string typAktiv = "";
 	    MinMaxDef wert = new MinMaxDef();
 	    try {
-		sensor.GetHysterese(schaltausgang, "SP1", out typeModes, out typAktiv, out wert);
+		sensor.GetHysterese(schaltausgang, "SP1", ref typeModes, ref typAktiv, ref wert);
 		ushort inputWert = ushort.Parse(this.txt_HystereseSP1Wert.Text);
 		if(inputWert <= wert.Max && inputWert >= wert.Min) {
 		    this.txt_HystereseSP1Wert.BackColor = System.Drawing.SystemColors.Window;
@@ -747,7 +747,7 @@ namespace GalveRix.UsrCtrls.SensorView
 	    string typAktiv = "";
 	    MinMaxDef wert = new MinMaxDef();
 	    try {
-		sensor.GetHysterese(schaltausgang, "SP2", out typeModes, out typAktiv, out wert);
+		sensor.GetHysterese(schaltausgang, "SP2", ref typeModes, ref typAktiv, ref wert);
 		ushort inputWert = ushort.Parse(this.txt_HystereseSP2Wert.Text);
 		if(inputWert <= wert.Max && inputWert >= wert.Min) {
 		    this.txt_HystereseSP2Wert.BackColor = System.Drawing.SystemColors.Window;
@@ -772,7 +772,7 @@ namespace GalveRix.UsrCtrls.SensorView
 		ushort Wert = ushort.Parse(this.txt_EinVerz.Text);
 
 		MinMaxDef mmx = new MinMaxDef();
-		sensor.GetEinschaltverzoegerung(schaltausgang, out mmx, out temp);
+		sensor.GetEinschaltverzoegerung(schaltausgang, ref mmx, ref temp);
 		
 		#region Schreibende Prüfungen
 		if ((Wert < mmx.Min || Wert > mmx.Max) && !expert) {
@@ -798,7 +798,7 @@ namespace GalveRix.UsrCtrls.SensorView
 		
 		ushort Wert = ushort.Parse(this.txt_AusVerz.Text);
 		MinMaxDef mmx = new MinMaxDef();
-		sensor.GetAusschaltverzoegerung(schaltausgang, out mmx, out tmp);
+		sensor.GetAusschaltverzoegerung(schaltausgang, ref mmx, ref tmp);
 
 		#region Schreibende Prüfungen
 		if ((Wert < mmx.Min || Wert > mmx.Max) && !expert) {
@@ -824,7 +824,7 @@ namespace GalveRix.UsrCtrls.SensorView
 		ushort Wert = ushort.Parse(this.txt_EchoAmpliAlarm.Text);
 		MinMaxDef mmx = new MinMaxDef();
 		Boolean temp=false;
-		sensor.GetAlarmEchoamplitude(out mmx, out temp);
+		sensor.GetAlarmEchoamplitude(ref mmx, ref temp);
 		if ((Wert <= mmx.Max && Wert >= mmx.Min)||expert) {
 		    this.txt_EchoAmpliAlarm.BackColor = System.Drawing.SystemColors.Window;
 		    mmx.Actual=Wert;

@@ -3,14 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using PCSComUtils.Common;
-using PCSComUtils.PCSComProtocoll;
-using PCSComUtils.PCSSerialCom;
-using PCSComProduktRahmen.RequestCom;
-using PCSComProduktRahmen.OwnMessageBox;
 
 using GalveRix.UsrCtrls;
-using PXSonic;
 
 
 namespace GalveRix
@@ -23,14 +17,30 @@ namespace GalveRix
 
         // DLL import to synchronus with KeyDown
 
-        [DllImport("user32.dll")]
-        public static extern short GetAsyncKeyState(Keys vKey);
+        // user32 GetAsyncKeyState: state of a key, kept from the window messages
+        public static short GetAsyncKeyState(Keys vKey) { return (short)(keysDown.Contains(vKey) ? -32768 : 0); }
+        private static System.Collections.Generic.List<Keys> keysDown = new System.Collections.Generic.List<Keys>();
+
+        private class KeyStateFilter : IMessageFilter
+        {
+            const int WM_KEYDOWN = 0x100;
+            const int WM_KEYUP = 0x101;
+
+            public bool PreFilterMessage(ref Message m)
+            {
+                Keys key = (Keys)((int)m.WParam & 0xFFFF);
+                if (m.Msg == WM_KEYDOWN && !keysDown.Contains(key))
+                    keysDown.Add(key);
+                else if (m.Msg == WM_KEYUP)
+                    keysDown.Remove(key);
+                return false;
+            }
+        }
 
 
         #region Delegates
 
         // Delegate prototype of function
-        private delegate void FunctPtrDel(Xml_SensorChannel aData);
 
         #endregion
 
@@ -198,6 +208,44 @@ namespace GalveRix
 
         // for BrDownLoadEx
         Boolean writeSensor = false;
+
+        // Warteschlange der Telegramme an den Sensor
+        SendQueue sendQueue;
+        Boolean doVerify = false;
+
+        // Parametersatz: Datei des Anwenders ("" = aus Datenbank oder Sensor), gespeichert?
+        private String sensorPath = "";
+        private Boolean saved = true;
+
+        // Druckpuffer
+        private String text = "";
+
+        // Messwert-Telegramm der Abstandsanzeige
+        private byte collectorCommand = 16;
+        private byte collectorExp = 7;
+        private int act_echos = 1;
+
+        // Poti-Funktionen (255 = noch nicht gelesen)
+        private Byte poti_NR1 = 255;
+        private Byte poti_NR2 = 255;
+
+        // Dongle-Info
+        private String pxprog_device_name = "";
+        private String pxprog_device_version_id = "";
+        private String pxprog_device_product_id = "";
+        private String pxprog_device_vendor_id = "";
+
+        // beim Start eine offene Sitzung schliessen
+        private Boolean stopOnFormStarting = false;
+
+        private MinMaxDef simu_blindzone = new MinMaxDef();
+        private MinMaxDef simu_erfassung = new MinMaxDef();
+
+        private System.Windows.Forms.Timer opensessionTimer;
+        private System.Windows.Forms.Timer connectTimer;
+        private System.Windows.Forms.Timer simulationTimer;
+        private System.Windows.Forms.Timer infoTimer;
+        private System.Windows.Forms.Timer linienschreiberCloseTim;
 
         #endregion
 
