@@ -79,15 +79,15 @@ static const struct { uint8_t cmd; uint16_t value; } initial[] = {
     { 46, 1000 },   /* Sonderparameter */
     { 47, 50 },     /* Schallkeule */
     { 64, 0x11 },   /* Schaltausgaenge: Betriebsart, NPN, Schliesser */
-    { 65, 0x00 },   /* Hysterese-Art */
+    { 65, 0xFF },   /* Hysterese-Art: alle symmetrisch */
     { 66, 1000 }, { 67, 20 }, { 68, 2000 }, { 69, 20 },   /* S1: SP1, Hysterese, SP2, Hysterese */
     { 70, 1500 }, { 71, 20 }, { 72, 2500 }, { 73, 20 },   /* S2: SP1, Hysterese, SP2, Hysterese */
     { 74, 0 }, { 75, 0 }, { 76, 0 }, { 77, 0 },   /* Ein-/Ausschaltverzoegerung S1, S2 */
-    { 78, 0x02 },   /* Analogausgang: Betriebsart, Kennlinie */
+    { 78, 0x09 },   /* Analogausgang: Betriebsart 4..20 mA, Kennlinie steigend */
     { 79, 200 }, { 80, 3000 },   /* Analogausgang Anfang, Ende */
     { 96, 0x00 },   /* Freigabe: FSM, Teach-in */
     { 97, 1 }, { 98, 1 },   /* Sync-Adresse, Sync-Anzahl */
-    { 99, 0x00 },   /* Potentiometer-Charakteristik */
+    { 99, 0x19 },   /* Potentiometer-Charakteristik: Poti 1 S1 SP1, Poti 2 S2 SP1 */
     { 100, 200 }, { 101, 3000 },   /* Einstellbereich der Potis */
     { 112, 0x00 }, { 113, 25 }, { 114, 0 },   /* Status Messung, Temperatur, Rauschen */
 };

@@ -17,14 +17,14 @@ namespace GalveRix
         public static List<string> GetSensorFiles()
         {
 			List<string> sensor_list = null;
-			string path = Application.StartupPath + "\\sensors\\";
+			string path = Path.Combine(Application.StartupPath, "sensors");
             if (Directory.Exists(path))
             {
 				sensor_list = new List<string>(Directory.GetFiles(path));
 
 				for (int i = 0; i < sensor_list.Count; i++)
 				{
-					sensor_list[i] = sensor_list[i].Substring(sensor_list[i].LastIndexOf("\\") + 1, sensor_list[i].Length - sensor_list[i].LastIndexOf("\\") - 1);
+					sensor_list[i] = Path.GetFileName(sensor_list[i]);
 				}
             }
 			return sensor_list;
@@ -37,8 +37,8 @@ namespace GalveRix
         /// <returns>Gibt Sensorinstanz zurück (deserialisiert)</returns>
         public static PXSonicSensor LoadSensor(string Filename)
         {
-            string path = Application.StartupPath + "\\sensors\\";
-            Filename = path + Filename + ".xml";
+            string path = Path.Combine(Application.StartupPath, "sensors");
+            Filename = Path.Combine(path, Filename + ".xml");
             return LoadSensorFile(Filename);
         }
 
@@ -87,7 +87,7 @@ namespace GalveRix
         /// <returns>Gibt PXPro-Sensorinstanz zurück.</returns>
         public static PXSonicSensor SearchSensor(SensorID SensorID)
         {
-            string path = Application.StartupPath + "\\sensors\\";
+            string path = Path.Combine(Application.StartupPath, "sensors");
             string[] files;
             PXSonicSensor tmp;
             try
@@ -110,7 +110,7 @@ namespace GalveRix
 
         public static string GetSensorDatabasePath()
         {
-            return Application.StartupPath + "\\sensors";
+            return Path.Combine(Application.StartupPath, "sensors");
         }
 
     }
