@@ -89,7 +89,7 @@ static const struct { uint8_t cmd; uint16_t value; } initial[] = {
     { 97, 1 }, { 98, 1 },   /* Sync-Adresse, Sync-Anzahl */
     { 99, 0x19 },   /* Potentiometer-Charakteristik: Poti 1 S1 SP1, Poti 2 S2 SP1 */
     { 100, 200 }, { 101, 3000 },   /* Einstellbereich der Potis */
-    { 112, 0x00 }, { 113, 25 }, { 114, 0 },   /* Status Messung, Temperatur, Rauschen */
+    { 112, 0x00 }, { 113, 0x00 }, { 114, 0x00 },   /* Status Messung, Abgleich, Fehler */
 };
 
 static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
@@ -200,14 +200,14 @@ static void measure(uint8_t cmd, uint8_t *rx, int length)
     }
     for (k = 0; k < echos; k++)
     {
-        uint16_t d = (uint16_t)(distance + k * 300);
+        uint16_t d = (uint16_t)(distance + k * 150);
         rx[p++] = (uint8_t)d;
         rx[p++] = (uint8_t)(d >> 8);
         rx[p++] = (uint8_t)(20 - k * 2);
         rx[p++] = (uint8_t)(amplitude - k * 10);
     }
     rx[p++] = 5;                    /* Rauschpegel */
-    rx[p++] = (uint8_t)value_of(113);   /* Temperatur */
+    rx[p++] = 25;                   /* Temperatur */
     rx[p++] = status;
     rx[p] = 0;                      /* Profil */
     (void)length;
