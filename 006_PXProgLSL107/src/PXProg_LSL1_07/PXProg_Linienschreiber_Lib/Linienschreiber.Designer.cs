@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO.Ports;
 using System.Windows.Forms;
 using GalveRix;
-using PXProg.Defaults;
 using About;
 using Recorder;
 

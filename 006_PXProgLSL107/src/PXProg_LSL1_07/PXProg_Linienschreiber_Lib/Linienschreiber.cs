@@ -5,7 +5,6 @@ using System.IO.Ports;
 using System.Threading;
 using System.Windows.Forms;
 using GalveRix;
-using PXProg.Defaults;
 using About;
 using System.Reflection;
 using Recorder;
@@ -26,7 +25,7 @@ namespace PXProg_LinienschreiberLib
             private bool errorblink;
             private PxState state;
             private bool startReq;
-            private About.About about;
+            private About.AboutBox about;
             private bool logging;
             private bool dataAvailable;
             private bool dataAvailableLock;
@@ -409,7 +408,7 @@ namespace PXProg_LinienschreiberLib
 
             void pxproglib_OnPXPROG_GwObj_TXRX(byte command, byte[] received, int timestamp, double dTimeDiff)
             {
-                if ((command & 0x80) != 0)
+                if ((received[0] & 0x80) != 0)
                 {
                     Thread.Sleep(100);
                     pxproglib.PXPROG_GwObj_TXRX_Read(0x0e, 9);
@@ -770,7 +769,7 @@ namespace PXProg_LinienschreiberLib
 
             private void menu_Help_Info_Click(object sender, EventArgs e)
             {
-                about = new About.About();
+                about = new About.AboutBox();
                 try
                 {
                     if (pxprog_device_name == "")
