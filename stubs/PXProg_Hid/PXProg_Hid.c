@@ -79,17 +79,17 @@ static const struct { uint8_t cmd; uint16_t value; } initial[] = {
     { 46, 1000 },   /* Sonderparameter */
     { 47, 50 },     /* Schallkeule */
     { 64, 0x11 },   /* Schaltausgaenge: Betriebsart, NPN, Schliesser */
-    { 65, 0x00 },   /* Hysterese-Art */
+    { 65, 0xFF },   /* Hysterese-Art: alle symmetrisch */
     { 66, 1000 }, { 67, 20 }, { 68, 2000 }, { 69, 20 },   /* S1: SP1, Hysterese, SP2, Hysterese */
     { 70, 1500 }, { 71, 20 }, { 72, 2500 }, { 73, 20 },   /* S2: SP1, Hysterese, SP2, Hysterese */
     { 74, 0 }, { 75, 0 }, { 76, 0 }, { 77, 0 },   /* Ein-/Ausschaltverzoegerung S1, S2 */
-    { 78, 0x02 },   /* Analogausgang: Betriebsart, Kennlinie */
+    { 78, 0x09 },   /* Analogausgang: Betriebsart 4..20 mA, Kennlinie steigend */
     { 79, 200 }, { 80, 3000 },   /* Analogausgang Anfang, Ende */
     { 96, 0x00 },   /* Freigabe: FSM, Teach-in */
     { 97, 1 }, { 98, 1 },   /* Sync-Adresse, Sync-Anzahl */
-    { 99, 0x00 },   /* Potentiometer-Charakteristik */
+    { 99, 0x19 },   /* Potentiometer-Charakteristik: Poti 1 S1 SP1, Poti 2 S2 SP1 */
     { 100, 200 }, { 101, 3000 },   /* Einstellbereich der Potis */
-    { 112, 0x00 }, { 113, 25 }, { 114, 0 },   /* Status Messung, Temperatur, Rauschen */
+    { 112, 0x00 }, { 113, 0x00 }, { 114, 0x00 },   /* Status Messung, Abgleich, Fehler */
 };
 
 static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
@@ -200,14 +200,14 @@ static void measure(uint8_t cmd, uint8_t *rx, int length)
     }
     for (k = 0; k < echos; k++)
     {
-        uint16_t d = (uint16_t)(distance + k * 300);
+        uint16_t d = (uint16_t)(distance + k * 150);
         rx[p++] = (uint8_t)d;
         rx[p++] = (uint8_t)(d >> 8);
         rx[p++] = (uint8_t)(20 - k * 2);
         rx[p++] = (uint8_t)(amplitude - k * 10);
     }
     rx[p++] = 5;                    /* Rauschpegel */
-    rx[p++] = (uint8_t)value_of(113);   /* Temperatur */
+    rx[p++] = 25;                   /* Temperatur */
     rx[p++] = status;
     rx[p] = 0;                      /* Profil */
     (void)length;
