@@ -82,6 +82,7 @@ namespace GalveRix.Tests
             Assert.Equal("TEST-SENSOR", lines[0]);
             Assert.True(lines.Length >= 5 + 1 + 5);
             Assert.Equal(3, lines[lines.Length - 1].Split(';').Length);
+            File.Delete(log);
 
             lib.PXPROG_GwObj_Close();
             Assert.True(Ui.Pump(() => closed));
