@@ -60,13 +60,13 @@ namespace GalveRix
                 {
                     this.AddTextOutput(TextOutputSeverity.Error, Lang.FEHLER_BEIM_PROG_VON + " " + strMsg);
                     this.handle_error();
-                    this.gwObj_Read(69, 4);
+                    this.gwObj_Read(71, 4);
                 }
                 else if (doVerify)
                 {//Sollen programmierte Werte zurückgelesen werden?
                     this.AddTextOutput(strMsg + " " + Lang.PROGRAMMIERT + ". " + Lang.VER_LAEUFT);
                     this.verifyRunning = true;
-                    pxprog_lib.PXPROG_GwObj_TXRX_Read(69, 4);
+                    pxprog_lib.PXPROG_GwObj_TXRX_Read(71, 4);
                 }
                 else
                     this.AddTextOutput(strMsg + " " + Lang.PROGRAMMIERT);
@@ -75,7 +75,7 @@ namespace GalveRix
             {
                 this.AddTextOutput(TextOutputSeverity.Error, Lang.FEHLER + ": " + strMsg + "; " + Lang.UNGUELTIGE_ANZAHL_BYTES);
                 this.handle_error();
-                this.gwObj_Read(0x45, 4);
+                this.gwObj_Read(0x47, 4);
             }
         }
 
@@ -209,13 +209,13 @@ namespace GalveRix
                 {
                     this.AddTextOutput(TextOutputSeverity.Error, Lang.FEHLER_BEIM_PROG_VON + " " + strMsg);
                     this.handle_error();
-                    this.gwObj_Read(69, 4);
+                    this.gwObj_Read(73, 4);
                 }
                 else if (doVerify)
                 {//Sollen programmierte Werte zurückgelesen werden?
                     this.AddTextOutput(strMsg + " " + Lang.PROGRAMMIERT + ". " + Lang.VER_LAEUFT);
                     this.verifyRunning = true;
-                    pxprog_lib.PXPROG_GwObj_TXRX_Read(69, 4);
+                    pxprog_lib.PXPROG_GwObj_TXRX_Read(73, 4);
                 }
                 else
                     this.AddTextOutput(strMsg + " " + Lang.PROGRAMMIERT);
@@ -224,7 +224,7 @@ namespace GalveRix
             {
                 this.AddTextOutput(TextOutputSeverity.Error, Lang.FEHLER + ": " + strMsg + "; " + Lang.UNGUELTIGE_ANZAHL_BYTES);
                 this.handle_error();
-                this.gwObj_Read(0x45, 4);
+                this.gwObj_Read(0x49, 4);
             }
         }
 

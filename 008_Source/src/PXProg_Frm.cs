@@ -1081,7 +1081,6 @@ namespace GalveRix
                     if (xmlSensor.SensorID == SensorId)
                     {
                         this.ProgramSensor();
-                        connectEvents();
                         this.tsb_Upload.Enabled = true;
                     }
                     else
@@ -1108,6 +1107,8 @@ namespace GalveRix
                         this.menu_Datei_Speichern.Enabled = false;
                         this.tsb_Speichern.Enabled = false;
                         this.menu_Datei_Drucken.Enabled = false;
+                        this.tsb_Upload.Enabled = false;
+                        this.tsb_Download.Enabled = false;
                         pxprog_lib.PXPROG_GwObj_Close();
                         MessageBox.Show(Lang.SENSOR_DB_NICHT_GEFUNDEN, Lang.FEHLER, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                         return;

@@ -20,6 +20,7 @@ namespace GalveRix.Tests
             Color color = Color.Empty;
             bool connectEnabled = false;
             bool serverRan = false;
+            PXProg_Lib lib = null;
             Timer user = new Timer();
             user.Interval = 100;
             DateTime end = DateTime.Now.AddSeconds(10);
@@ -28,6 +29,7 @@ namespace GalveRix.Tests
                 if (Application.OpenForms.Count == 0)
                     return;
                 PXProg_Frm frm = (PXProg_Frm)Application.OpenForms[0];
+                lib = Window.Lib(frm);
                 ToolStripLabel usb = Window.Get<ToolStripLabel>(frm, "tsb_lbl_USBConnected");
                 if (usb.Text != Lang.INTERFACE_VERBUNDEN && DateTime.Now < end)
                     return;
@@ -44,6 +46,8 @@ namespace GalveRix.Tests
             // Program.Main: returns when the window is closed
             typeof(PXProg_Frm).Assembly.EntryPoint.Invoke(null, null);
             user.Dispose();
+            // the next window of this process marshals its PXProg_Lib under the same name
+            System.Runtime.Remoting.RemotingServices.Disconnect(lib);
 
             Assert.True(serverRan);
             Assert.Equal(Lang.INTERFACE_VERBUNDEN, label);

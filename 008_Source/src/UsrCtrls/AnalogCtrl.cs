@@ -274,6 +274,10 @@ namespace GalveRix.UsrCtrls
         private void DecodeAttributes()
         {
             sensor.GetAnalogausgang(pin, ref analogausgang);
+
+            bool uprog = false;
+            sensor.GetBlindzone(ref blindzone, ref uprog);
+            sensor.GetErfassungsbereich(ref erfassung, ref uprog);
             
             haveBetriebsart = sensor.GetAnalogBetriebsart(analogausgang, ref betriebsarten,
                 ref aktiveBetriebsart, ref uprogBetriebsart);
