@@ -45,6 +45,7 @@ namespace GalveRix
             this.infoTimer = new System.Windows.Forms.Timer();
             this.infoTimer.Tick += new System.EventHandler(this.infoTimer_Tick);
             this.linienschreiberCloseTim = new System.Windows.Forms.Timer();
+            this.linienschreiberCloseTim.Tick += new System.EventHandler(this.linienschreiberCloseTim_Tick);
             Application.AddMessageFilter(new KeyStateFilter());
 
             InitFuncArrays();
@@ -526,7 +527,6 @@ namespace GalveRix
             }
 
             this.linienschreiberCloseTim.Interval = 500;
-            this.linienschreiberCloseTim.Tick += new System.EventHandler(this.linienschreiberCloseTim_Tick);
             this.linienschreiberCloseTim.Enabled = true;
         }
 
@@ -545,7 +545,7 @@ namespace GalveRix
             {
                 try
                 {
-                    string dir = sfd.FileName.Substring(0, sfd.FileName.LastIndexOf("\\"));
+                    string dir = Path.GetDirectoryName(sfd.FileName);
                     if (dir == PXProg_FileMgmt.GetSensorDatabasePath())
                     {
                         MessageBox.Show(Lang.SPEICHERORTGLEICHDB, Lang.FEHLER, MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -796,6 +796,9 @@ namespace GalveRix
             this.rollback();
             this.writeSensor = false;
             this.xmlSensor = null;
+            this.sensorViewPanel.Sensor = null;
+            this.rtb_describtion.Text = "";
+            this.tb_Sensorname.Text = "";
             this.resetOnIRConnectionLost();
             menu_Extras_Linienschreiber.Enabled = false;
             menu_Extras_MesswertTelegramme.Enabled = false;

@@ -616,7 +616,7 @@ namespace GalveRix
         private void ResetAsterisk()
         {
             if (Text.Contains("*"))
-                Text = Text.Substring(0, Text.Length - 3);
+                Text = Text.Substring(0, Text.Length - 2);
             saved = true;
         }
         #endregion

@@ -654,11 +654,11 @@ namespace GalveRix
             string batPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
             try
                 {
-                StreamWriter writer = new StreamWriter(batPath + "\\pxprog.tmp", false, System.Text.Encoding.Unicode);
+                StreamWriter writer = new StreamWriter(Path.Combine(batPath, "pxprog.tmp"), false, System.Text.Encoding.Unicode);
                 writer.Write(text);
                 writer.Flush();
                 writer.Close();
-                Process.Start("notepad.exe", batPath + "\\pxprog.tmp");
+                Process.Start("notepad.exe", Path.Combine(batPath, "pxprog.tmp"));
                 }
             catch (Exception)
                 {

@@ -249,6 +249,7 @@ namespace GalveRix.UsrCtrls.SensorView
                 sensor = value;
                 sensorView.Clear();
                 sensorView.Sensor = sensor;
+                tabCtrl.SelectedIndex = -1; // Mono: Fokus aus den Registerkarten, bevor sie entfernt werden
                 tabCtrl.Controls.Clear();
                 if (sensor != null)
                 {
