@@ -807,6 +807,8 @@ namespace GalveRix
             menu_Datei_Speichern.Enabled = false;
             tsb_Speichern.Enabled = false;
             menu_Datei_Drucken.Enabled = false;
+            tsb_Upload.Enabled = false;
+            tsb_Download.Enabled = false;
             saved = true;
             sensorPath = "";
             this.Text = "ULTRA-PROG-IR";

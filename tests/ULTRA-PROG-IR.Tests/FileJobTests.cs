@@ -165,6 +165,9 @@ namespace GalveRix.Tests
                 Assert.DoesNotContain(Lang.IR_SESSION_GEOEFFNET, Window.Output(frm));
                 Assert.Equal(Lang.IR_SENSOR_NICHT_VERBUNDEN, Window.Get<ToolStripLabel>(frm, "tsb_lbl_SensorConnected").Text);
                 Assert.False(Window.Get<ToolStripMenuItem>(frm, "menu_Extras_Simulation").Enabled);
+                // without a set there is nothing to up- or download
+                Assert.False(Window.Get<ToolStripButton>(frm, "tsb_Upload").Enabled);
+                Assert.False(Window.Get<ToolStripButton>(frm, "tsb_Download").Enabled);
                 Assert.True(Window.Get<bool>(frm, "saved"));
             }
             finally
