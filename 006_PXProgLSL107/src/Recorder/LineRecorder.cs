@@ -14,7 +14,6 @@ namespace Recorder
         class Channel
         {
             public string Name;
-            public string DialName;
             public Color Color;
             public List<KeyValuePair<DateTime, int>> Values = new List<KeyValuePair<DateTime, int>>();
         }
@@ -61,7 +60,6 @@ namespace Recorder
         {
             Channel c = new Channel();
             c.Name = channelName;
-            c.DialName = dialName;
             c.Color = channelColors[channels.Count % channelColors.Length];
             channels.Add(c);
 
