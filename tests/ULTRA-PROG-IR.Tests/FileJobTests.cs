@@ -28,10 +28,10 @@ namespace GalveRix.Tests
                 string shown = null;
                 Dialogs((Action<Form>)(f =>
                 {
-                    ListBox list = Find<ListBox>(f, "lb_Sensoren");
+                    ListBox list = Window.Find<ListBox>(f, "lb_Sensoren");
                     listed = list.Items.Cast<string>().ToArray();
                     list.SelectedItem = Shipped;
-                    shown = Find<TextBox>(f, "tb_Beschreibung").Text;
+                    shown = Window.Find<TextBox>(f, "tb_Beschreibung").Text;
                     ((Button)f.AcceptButton).PerformClick();
                 }));
                 Window.Click(frm, "menu_Datei_SensorOeffnen", "menu_Datei_SensorOeffnen_Click");
@@ -284,10 +284,10 @@ namespace GalveRix.Tests
                 {
                     Assert.IsType<GalveRix_Linienschreiber>(f);
                     UC_Linienschreiber uc = (UC_Linienschreiber)f.Controls[0];
-                    Find<Button>(uc, "btn_Start").PerformClick();
-                    IList channels = Window.Get<IList>(Find<Recorder.LineRecorder>(uc, "lineRecorder"), "channels");
+                    Window.Find<Button>(uc, "btn_Start").PerformClick();
+                    IList channels = Window.Get<IList>(Window.Find<Recorder.LineRecorder>(uc, "lineRecorder"), "channels");
                     Ui.Pump(() => (recorded = Window.Get<IList>(channels[0], "Values").Count) >= 3);
-                    Find<Button>(uc, "btn_Stop").PerformClick();
+                    Window.Find<Button>(uc, "btn_Stop").PerformClick();
                     Ui.Pump(() => !lib.Communicating);
                     f.Close();
                 }));
@@ -326,7 +326,7 @@ namespace GalveRix.Tests
 
                 Window.Click(frm, "menu_Hilfe_Info", "menu_Hilfe_Info_Click");
                 About.AboutBox about = Window.Get<About.AboutBox>(frm, "about");
-                Label text = Find<Label>(about, "lbl_Text");
+                Label text = Window.Find<Label>(about, "lbl_Text");
                 Assert.True(Ui.Pump(() => text.Text.Contains("ULTRA-PROG-IR USB")));
                 Assert.True(about.Visible);
                 Assert.Contains(Lang.ABOUT_GERAETBESCHREIBUNG + ": ULTRA-PROG-IR USB\nV1.07\n", text.Text);
@@ -348,7 +348,7 @@ namespace GalveRix.Tests
         {
             Dialogs((Action<Form>)(f =>
             {
-                Find<ListBox>(f, "lb_Sensoren").SelectedItem = Shipped;
+                Window.Find<ListBox>(f, "lb_Sensoren").SelectedItem = Shipped;
                 ((Button)f.AcceptButton).PerformClick();
             }));
             Window.Click(frm, "menu_Datei_SensorOeffnen", "menu_Datei_SensorOeffnen_Click");
@@ -427,11 +427,6 @@ namespace GalveRix.Tests
             bool prog = false;
             sensor.GetBlindzone(ref value, ref prog);
             return (ushort)value.Actual;
-        }
-
-        static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
         }
 
         static string Temp(string name)

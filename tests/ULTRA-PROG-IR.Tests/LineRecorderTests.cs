@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using PXProg_LinienschreiberLib;
 using Recorder;
@@ -23,17 +22,17 @@ namespace GalveRix.Tests
         {
             Run(false, false, (lib, uc, rec) =>
             {
-                Find<Button>(uc, "btn_Start").PerformClick();
+                Window.Find<Button>(uc, "btn_Start").PerformClick();
                 Assert.True(Ui.Pump(() => Values(rec, Lang.MESSWERT).Count >= 3));
-                Assert.Contains("300", Find<Label>(uc, "lbl_RangeText").Text);
+                Assert.Contains("300", Window.Find<Label>(uc, "lbl_RangeText").Text);
                 int distance = Values(rec, Lang.MESSWERT)[Values(rec, Lang.MESSWERT).Count - 1].Value;
                 Assert.InRange(distance, 400, 2400);
                 Assert.Equal(90 - distance / 50, DialValue(rec, "ampli1"));
 
-                Find<Button>(uc, "btn_Stop").PerformClick();
-                Assert.True(Ui.Pump(() => Find<Button>(uc, "btn_Start").Enabled));
+                Window.Find<Button>(uc, "btn_Stop").PerformClick();
+                Assert.True(Ui.Pump(() => Window.Find<Button>(uc, "btn_Start").Enabled));
                 Assert.False(lib.Communicating);
-                Assert.Equal(Lang.LS_BEREIT, Find<Label>(uc, "lbl_Message").Text);
+                Assert.Equal(Lang.LS_BEREIT, Window.Find<Label>(uc, "lbl_Message").Text);
                 Ui.Wait(300);
                 int count = Values(rec, Lang.MESSWERT).Count;
                 Ui.Wait(500);
@@ -47,8 +46,8 @@ namespace GalveRix.Tests
             Run(true, true, (lib, uc, rec) =>
             {
                 Assert.True(Ui.Pump(() => Values(rec, Lang.MESSWERT).Count >= 2));
-                Assert.True(Find<Button>(uc, "btn_Stop").Enabled);
-                Assert.Contains("300", Find<Label>(uc, "lbl_RangeText").Text);
+                Assert.True(Window.Find<Button>(uc, "btn_Stop").Enabled);
+                Assert.Contains("300", Window.Find<Label>(uc, "lbl_RangeText").Text);
             });
         }
 
@@ -57,7 +56,7 @@ namespace GalveRix.Tests
         {
             Run(false, false, (lib, uc, rec) =>
             {
-                Find<Button>(uc, "btn_Start").PerformClick();
+                Window.Find<Button>(uc, "btn_Start").PerformClick();
                 Assert.True(Ui.Pump(() => Values(rec, Lang.MESSWERT).Count >= 1));
 
                 Menu(uc, "menu_Edit_Speed_Fast").PerformClick();
@@ -66,11 +65,11 @@ namespace GalveRix.Tests
 
                 // the running collector stops, five channels replace the measured value
                 Menu(uc, "menu_Extras_Messwert_Echo5").PerformClick();
-                Assert.True(Ui.Pump(() => Find<Button>(uc, "btn_Start").Enabled));
+                Assert.True(Ui.Pump(() => Window.Find<Button>(uc, "btn_Start").Enabled));
                 Assert.False(lib.Communicating);
                 Assert.Throws<InvalidOperationException>(() => Values(rec, Lang.MESSWERT));
 
-                Find<Button>(uc, "btn_Start").PerformClick();
+                Window.Find<Button>(uc, "btn_Start").PerformClick();
                 Assert.True(Ui.Pump(() => Values(rec, Lang.ECHO5).Count >= 1));
                 int echo1 = Values(rec, Lang.ECHO1)[Values(rec, Lang.ECHO1).Count - 1].Value;
                 Assert.Equal(echo1 + 4 * 150, Values(rec, Lang.ECHO5)[Values(rec, Lang.ECHO5).Count - 1].Value);
@@ -85,13 +84,13 @@ namespace GalveRix.Tests
             Run(false, false, (lib, uc, rec) =>
             {
                 Menu(uc, "menu_Extras_Logging").PerformClick();
-                Assert.Equal(Lang.LS_LOG_LBL_EIN, Find<ToolStrip>(uc, "toolStrip1").Items["tslbl_LoggingState"].Text);
-                Find<Button>(uc, "btn_Start").PerformClick();
+                Assert.Equal(Lang.LS_LOG_LBL_EIN, Window.Find<ToolStrip>(uc, "toolStrip1").Items["tslbl_LoggingState"].Text);
+                Window.Find<Button>(uc, "btn_Start").PerformClick();
                 Assert.True(Ui.Pump(() => Values(rec, Lang.MESSWERT).Count >= 5));
 
                 // Stop asks whether to save, then for the file
-                AnswerSaveDialogs(log);
-                Find<Button>(uc, "btn_Stop").PerformClick();
+                Window.Answer(DialogResult.Yes, log);
+                Window.Find<Button>(uc, "btn_Stop").PerformClick();
             });
             string[] lines = File.ReadAllLines(log);
             File.Delete(log);
@@ -107,10 +106,10 @@ namespace GalveRix.Tests
             {
                 // an error answer of the sensor (to a write of the read-only SensorID) arrives while the recorder waits for the range
                 lib.PXPROG_GwObj_TXRX_Write(8, new byte[] { 0, 0 });
-                Find<Button>(uc, "btn_Start").PerformClick();
+                Window.Find<Button>(uc, "btn_Start").PerformClick();
                 string error = ErrorDescription.GetDescription(Error.ECC_ERROR);
-                Assert.True(Ui.Pump(() => Find<Label>(uc, "lbl_Message").Text == error));
-                Assert.True(Ui.Pump(() => !Find<Label>(uc, "lbl_Message").Enabled));
+                Assert.True(Ui.Pump(() => Window.Find<Label>(uc, "lbl_Message").Text == error));
+                Assert.True(Ui.Pump(() => !Window.Find<Label>(uc, "lbl_Message").Enabled));
                 Assert.Empty(Values(rec, Lang.MESSWERT));
                 Assert.False(lib.Communicating);
             });
@@ -142,7 +141,7 @@ namespace GalveRix.Tests
                 host.Show();
                 try
                 {
-                    test(lib, uc, Find<LineRecorder>(uc, "lineRecorder"));
+                    test(lib, uc, Window.Find<LineRecorder>(uc, "lineRecorder"));
                 }
                 finally
                 {
@@ -157,65 +156,25 @@ namespace GalveRix.Tests
             }
         }
 
-        static T Find<T>(Control uc, string name) where T : Control
-        {
-            return (T)uc.Controls.Find(name, true)[0];
-        }
-
         static ToolStripMenuItem Menu(Control uc, string name)
         {
-            return (ToolStripMenuItem)Field(uc, name);
-        }
-
-        static object Field(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+            return Window.Get<ToolStripMenuItem>(uc, name);
         }
 
         static List<KeyValuePair<DateTime, int>> Values(LineRecorder rec, string channel)
         {
-            foreach (object c in (IList)Field(rec, "channels"))
-                if ((string)Field(c, "Name") == channel)
-                    return (List<KeyValuePair<DateTime, int>>)Field(c, "Values");
+            foreach (object c in Window.Get<IList>(rec, "channels"))
+                if (Window.Get<string>(c, "Name") == channel)
+                    return Window.Get<List<KeyValuePair<DateTime, int>>>(c, "Values");
             throw new InvalidOperationException("no channel " + channel);
         }
 
         static int DialValue(LineRecorder rec, string dial)
         {
-            foreach (object c in (IList)Field(Field(rec, "dial"), "clocks"))
-                if ((string)Field(c, "name") == dial)
-                    return (int)Field(c, "value");
+            foreach (object c in Window.Get<IList>(Window.Get<object>(rec, "dial"), "clocks"))
+                if (Window.Get<string>(c, "name") == dial)
+                    return Window.Get<int>(c, "value");
             throw new InvalidOperationException("no dial " + dial);
-        }
-
-        /// <summary>
-        /// answers the modal question with yes and the save dialog with the file
-        /// </summary>
-        static void AnswerSaveDialogs(string file)
-        {
-            Timer answer = new Timer();
-            answer.Interval = 200;
-            answer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f.Modal && f.Text == Lang.MESSAGE_FRAGE)
-                    {
-                        f.DialogResult = DialogResult.Yes;
-                        return;
-                    }
-                    if (f.Modal)
-                    {
-                        foreach (Control c in f.Controls)
-                            if (c is ComboBox && c.Text == "echolog.csv")
-                                c.Text = file;
-                        answer.Dispose();
-                        ((Button)f.AcceptButton).PerformClick();
-                        return;
-                    }
-                }
-            };
-            answer.Enabled = true;
         }
     }
 }

@@ -13,9 +13,7 @@ namespace GalveRix.Tests
         [Fact]
         public void ProgramStartsConnectsDongleAndEndsWithServer()
         {
-            Lang.SetLanguages();
-            Assert.True(Ui.Pump(Ui.ServerGone, 10000));
-            typeof(PXProg_Frm).GetField("formclosing", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, false);
+            Window.Prepare();
             string label = null;
             Color color = Color.Empty;
             bool connectEnabled = false;

@@ -22,15 +22,22 @@ namespace GalveRix.Tests
         /// </summary>
         public static PXProg_Frm Open()
         {
-            Lang.SetLanguages();
-            Assert.True(Ui.Pump(Ui.ServerGone, 10000), "an earlier PXProg_ISI still runs");
-            // the program runs one window per process: reset what the last one left behind
-            typeof(PXProg_Frm).GetField("formclosing", All).SetValue(null, false);
+            Prepare();
             Ui.Context();
             PXProg_Frm frm = new PXProg_Frm();
             frm.Show();
             Assert.True(Ui.Pump(() => Lib(frm).USBConnected && Get<ToolStripButton>(frm, "tsb_ConnectInfrarot").Enabled));
             return frm;
+        }
+
+        /// <summary>
+        /// the program runs one window per process: waits for the last server and resets what the last window left behind
+        /// </summary>
+        public static void Prepare()
+        {
+            Lang.SetLanguages();
+            Assert.True(Ui.Pump(Ui.ServerGone, 10000), "an earlier PXProg_ISI still runs");
+            typeof(PXProg_Frm).GetField("formclosing", All).SetValue(null, false);
         }
 
         /// <summary>
@@ -55,6 +62,11 @@ namespace GalveRix.Tests
         public static T Get<T>(object obj, string name)
         {
             return (T)obj.GetType().GetField(name, All).GetValue(obj);
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
         }
 
         public static void Set(object obj, string name, object value)
