@@ -48,6 +48,8 @@ namespace GalveRix.Tests
             System.Runtime.Remoting.RemotingServices.Disconnect(lib);
 
             Assert.True(serverRan);
+            // languages.dat loaded by the window's constructor
+            Assert.Equal("Schaltausgang", Lang.SCHALTAUSGANG);
             Assert.Equal(Lang.INTERFACE_VERBUNDEN, label);
             Assert.Equal(Color.Green, color);
             Assert.True(connectEnabled);
