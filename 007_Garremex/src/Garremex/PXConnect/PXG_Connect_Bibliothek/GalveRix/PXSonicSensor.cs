@@ -266,7 +266,7 @@ namespace GalveRix
             actdef.Actual = schaltbetriebsart;
             BA.SetAktiv(actdef);
             if (SchaltbetriebsartChanged != null) SchaltbetriebsartChanged(this, ausgang, schaltbetriebsart);
-            return false;
+            return true;
         }
 
 
@@ -1088,7 +1088,7 @@ namespace GalveRix
             actdef.Actual = analogbetriebsart;
             BA.SetAktiv(actdef);
             if (AnalogausgangBetriebsartChanged != null) AnalogausgangBetriebsartChanged(this, ausgang, analogbetriebsart);
-            return false;
+            return true;
         }
 
         // Diese Funktion wird benutzt, um den Pin vom Analogausgang1 herauszufinden.
@@ -2123,7 +2123,9 @@ namespace GalveRix
         public void SetErfassungsbereich(MinMaxDef value)
         {
             MinMaxDef mmd;
-            mmd = GetAttribute("ERFASSUNG").GetMinMaxDef();
+            PXVariant v = GetAttribute("ERFASSUNG");
+            if (v == null) return;
+            mmd = v.GetMinMaxDef();
             if (mmd != (MinMaxDef)null)
             {
                 GetAttribute("ERFASSUNG").SetMinMaxDef(value);
@@ -2517,7 +2519,7 @@ namespace GalveRix
             mes.SetMinMaxDef(value);
 
             if (EchotoleranzChanged != null) EchotoleranzChanged(this, value);
-            return false;
+            return true;
         }
 
         /// <summary>
@@ -2553,7 +2555,7 @@ namespace GalveRix
             mes.SetMinMaxDef(value);
 
             if (EchobreiteMinChanged != null) EchobreiteMinChanged(this, value);
-            return false;
+            return true;
         }
 
         /// <summary>
