@@ -206,6 +206,7 @@ namespace GalveRix.UsrCtrls.SensorView
                 return;
             guilock = true;
             cbo_Multiplex.SelectedItem = Helper.GetFSMBetriebsartLang(FSMBetriebsart);
+            aktiveFsmBetriebsart = FSMBetriebsart;
             EnDisableGraphics();    // synchronisations freigabe
             guilock = false;
         }
@@ -611,6 +612,8 @@ namespace GalveRix.UsrCtrls.SensorView
                 return;
             guilock = true;
             sensor.SetFSMBetriebsartenAktiv(Helper.GetFSMBetriebsartConst((string)cbo_Multiplex.SelectedItem));
+            aktiveFsmBetriebsart = Helper.GetFSMBetriebsartConst((string)cbo_Multiplex.SelectedItem);
+            EnDisableGraphics();    // synchronisations freigabe
             guilock = false;
         }
 
@@ -832,6 +835,11 @@ namespace GalveRix.UsrCtrls.SensorView
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                onlinePotiTimer.Enabled = false;
+                onlinePotiTimer.Dispose();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
