@@ -318,6 +318,10 @@ namespace GalveRix.UsrCtrls.SensorView
             {
                 str = str + zykluszaehlerStr  + " ";
             }
+            if (showEchobreite)
+            {
+                str = str + echobreiteStr + " ";
+            }
             size = gr.MeasureString(str, font);
             PointF pnt = new PointF(x + 10 + endeDerLeds, y + (height - size.Height)/ 2);
             gr.DrawString(str, font, Brushes.Black, pnt);
