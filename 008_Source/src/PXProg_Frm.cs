@@ -684,6 +684,7 @@ namespace GalveRix
             }
             catch (PX_Exception ex)
             {
+                this.clicked = false;
                 this.menu_Datei_SpeichernUnter.Enabled = false;
                 this.menu_Datei_Speichern.Enabled = false;
                 this.tsb_Speichern.Enabled = false;
@@ -818,8 +819,10 @@ namespace GalveRix
 
         private void tsb_Oeffnen_Click(object sender, EventArgs e)
         {
+            PXSonicSensor before = this.xmlSensor;
             openFile();
-            ResetAsterisk();
+            if (this.xmlSensor != before)
+                ResetAsterisk();
         }
 
         private void tsb_Speichern_Click(object sender, EventArgs e)
@@ -1067,7 +1070,7 @@ namespace GalveRix
                 if (this.doUpload)
                 {
                     this.doUpload = false;
-                    if (this.xmlSensor.SensorID == SensorId)
+                    if (this.xmlSensor != null && this.xmlSensor.SensorID == SensorId)
                     {
                         menu_Datei_SpeichernUnter.Enabled = true;
                         this.ReadSensor();
@@ -1083,7 +1086,7 @@ namespace GalveRix
                 if (this.doDownload)
                 {
                     this.doDownload = false;
-                    if (xmlSensor.SensorID == SensorId)
+                    if (xmlSensor != null && xmlSensor.SensorID == SensorId)
                     {
                         this.ProgramSensor();
                         this.tsb_Upload.Enabled = true;

@@ -77,6 +77,12 @@ namespace GalveRix.Tests
                 Change(sensor);
                 Assert.Equal("ULTRA-PROG-IR - " + file + " *", frm.Text);
                 Assert.False(Window.Get<bool>(frm, "saved"));
+
+                // Open cancelled: the set stays marked changed
+                Window.Answer(DialogResult.Cancel);
+                Window.Click(frm, "tsb_Oeffnen", "tsb_Oeffnen_Click");
+                Assert.Equal("ULTRA-PROG-IR - " + file + " *", frm.Text);
+                Assert.False(Window.Get<bool>(frm, "saved"));
             }
             finally
             {
