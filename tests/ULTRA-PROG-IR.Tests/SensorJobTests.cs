@@ -190,6 +190,10 @@ namespace GalveRix.Tests
                 Assert.DoesNotContain(written, Window.Output(frm).Substring(mark));
                 Assert.Equal(20, Mindestamplitude(frm));
 
+                // beyond 16 bits: refused as an invalid value
+                Edit(Tab<ParameterSchalt>(frm), "txt_SP1", "70000", "txt_SP1_Leave");
+                Assert.Contains(Lang.SCHALT_SP1 + " " + Lang.UNGUELTIGER_WERT, Window.Output(frm).Substring(mark));
+
                 // "Sofort schreiben" off holds the write back; on again: Cancel keeps it off
                 SofortSchreiben(frm, false);
                 Edit(auswertung, "txt_Mindestamplitude", "30", "txt_MinAmpli_Leave");

@@ -664,6 +664,10 @@ namespace GalveRix.UsrCtrls.SensorView
 		if(this.txt_SP2.BackColor == System.Drawing.Color.Tomato) {
 		    handle_txtbox_sp2(StoreToModel);
 		}
+	    } catch(OverflowException) {
+		this.SetTextBoxError(this.txt_SP1);
+		this.SendErrorMessage(Lang.SCHALT_SP1 + " " + Lang.UNGUELTIGER_WERT);
+		return;
 	    } catch(FormatException) {
 		this.SetTextBoxError(this.txt_SP1);
 		this.SendErrorMessage(Lang.SCHALT_SP1 + " " + Lang.UNGUELTIGER_WERT);
@@ -714,6 +718,10 @@ namespace GalveRix.UsrCtrls.SensorView
 		if(this.txt_SP1.BackColor == System.Drawing.Color.Tomato) {
 		    handle_txtbox_sp1(StoreToModel);
 		}
+	    } catch(OverflowException) {
+		this.SetTextBoxError(this.txt_SP2);
+		this.SendErrorMessage(Lang.SCHALT_SP2 + " " + Lang.UNGUELTIGER_WERT);
+		return;
 	    } catch(FormatException) {
 		this.SetTextBoxError(this.txt_SP2);
 		this.SendErrorMessage(Lang.SCHALT_SP2 + " " + Lang.UNGUELTIGER_WERT);
@@ -783,6 +791,9 @@ namespace GalveRix.UsrCtrls.SensorView
 		    sensor.SetEinschaltverzoegerung(this.schaltausgang, mmx);
 		}
 		#endregion
+	    } catch(OverflowException) {
+		this.SetTextBoxError(this.txt_EinVerz);
+		this.SendErrorMessage(Lang.EINSCHALTVERZ + " " + Lang.SCHALT_EINVZ_EINHEIT + ": " + Lang.UNGUELTIGER_WERT);
 	    } catch(FormatException ) {
 		this.SetTextBoxError(this.txt_EinVerz);
 		this.SendErrorMessage(Lang.EINSCHALTVERZ + " " + Lang.SCHALT_EINVZ_EINHEIT + ": " + Lang.UNGUELTIGER_WERT);
@@ -810,6 +821,9 @@ namespace GalveRix.UsrCtrls.SensorView
 		    sensor.SetAusschaltverzoegerung(this.schaltausgang, mmx);
 		}
 		#endregion
+	    } catch(OverflowException) {
+		this.SetTextBoxError(this.txt_AusVerz);
+		this.SendErrorMessage(Lang.AUSSCHALTVERZ + " " + Lang.SCHALT_AUSVZ_EINHEIT + ": " + Lang.UNGUELTIGER_WERT);
 	    } catch(FormatException ) {
 		this.SetTextBoxError(this.txt_AusVerz);
 		this.SendErrorMessage(Lang.AUSSCHALTVERZ + " " + Lang.SCHALT_AUSVZ_EINHEIT + ": " + Lang.UNGUELTIGER_WERT);
