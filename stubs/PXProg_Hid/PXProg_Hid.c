@@ -2,7 +2,7 @@
  * STAND-IN, not the real driver: replaces the native USB HID driver PXProg_Hid.dll
  * of the infrared USB dongle together with the ultrasonic sensor behind the IR link,
  * a device that is not here. Built into bin/libPXProg_Hid.so, where Mono finds it for
- * DllImport("PXProg_Hid.dll") of PX_CommWrapper (003_part).
+ * DllImport("PXProg_Hid.dll") of PX_CommWrapper (PXProg_HidWrap).
  *
  * It answers the reports of PXProg_Lib as the dongle firmware does:
  * dongle version/name/vendor/device, GwObj_Open (session id and SensorID), GwObj_Close,
