@@ -2128,7 +2128,7 @@ namespace GalveRix
             mmd = v.GetMinMaxDef();
             if (mmd != (MinMaxDef)null)
             {
-                GetAttribute("ERFASSUNG").SetMinMaxDef(value);
+                v.SetMinMaxDef(value);
                 if (ErfassungsbereichChanged != null) ErfassungsbereichChanged(this, value);
             }
         }
