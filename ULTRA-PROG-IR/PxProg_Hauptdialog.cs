@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Runtime.InteropServices;
 
 
 using GalveRix.UsrCtrls;
@@ -14,8 +13,6 @@ namespace GalveRix
     /// </summary>
     public partial class PXProg_Frm : Form
     {
-
-        // DLL import to synchronus with KeyDown
 
         // user32 GetAsyncKeyState: state of a key, kept from the window messages
         public static short GetAsyncKeyState(Keys vKey) { return (short)(keysDown.Contains(vKey) ? -32768 : 0); }
@@ -37,12 +34,6 @@ namespace GalveRix
             }
         }
 
-
-        #region Delegates
-
-        // Delegate prototype of function
-
-        #endregion
 
         #region Member
         // the sensor part lib
