@@ -54,8 +54,8 @@
 #define OBJ_MESSWERT 0x10
 #define OBJ_ECHO5 0x13
 #define OBJ_BLINDZONE 34
-#define OBJ_SP1 66
-#define OBJ_SP2_S2 70
+#define OBJ_S1_SP1 66
+#define OBJ_S2_SP1 70
 
 static const char version[] = "V1.07";
 static const char name[] = "ULTRA-PROG-IR USB";
@@ -172,7 +172,7 @@ static uint8_t *txrx_answer(uint8_t *r, int length)
 }
 
 /* measurement: echo k of 1..5 with distance in mm, width and amplitude in % */
-static void measure(uint8_t cmd, uint8_t *rx, int length)
+static void measure(uint8_t cmd, uint8_t *rx)
 {
     long long t = now_ms() / 10 % 2000;
     uint16_t distance = (uint16_t)(400 + (t < 1000 ? t : 2000 - t) * 2);
@@ -181,9 +181,9 @@ static void measure(uint8_t cmd, uint8_t *rx, int length)
     int echos = (cmd == OBJ_MESSWERT) ? 0 : (cmd - OBJ_MESSWERT) * 2 - 1;
     int k, p = 1;
 
-    if (distance <= value_of(OBJ_SP1))
+    if (distance <= value_of(OBJ_S1_SP1))
         status |= 0x01;
-    if (distance <= value_of(OBJ_SP2_S2))
+    if (distance <= value_of(OBJ_S2_SP1))
         status |= 0x04;
     if (distance < value_of(OBJ_BLINDZONE))
         status |= 0x40;
@@ -210,7 +210,6 @@ static void measure(uint8_t cmd, uint8_t *rx, int length)
     rx[p++] = 25;                   /* Temperatur */
     rx[p++] = status;
     rx[p] = 0;                      /* Profil */
-    (void)length;
 }
 
 static void txrx(const uint8_t *data, int bytecount)
@@ -250,7 +249,7 @@ static void txrx(const uint8_t *data, int bytecount)
     }
     if (cmd >= OBJ_MESSWERT && cmd <= OBJ_ECHO5)
     {
-        measure(cmd, txrx_answer(r, length), length);
+        measure(cmd, txrx_answer(r, length));
         return;
     }
     if (!known[cmd] || length < 2 || length > 9)
@@ -396,7 +395,7 @@ int ReadPXData(uint32_t handle, uint8_t *data, uint64_t *size)
     {
         uint8_t *r = new_report(FN_TXRX);
         r[SPECIALDATA_LB] = 1;
-        measure(stream_cmd, txrx_answer(r, stream_len), stream_len);
+        measure(stream_cmd, txrx_answer(r, stream_len));
         memcpy(data, r, REPORT_SIZE);
         queue_count--;
         next_stream_ms += STREAM_INTERVAL_MS;
