@@ -12,7 +12,6 @@ namespace GalveRix.Tests
     {
         class Answer
         {
-            public byte Command;
             public byte[] Received;
             public double TimeDiff;
         }
@@ -34,7 +33,7 @@ namespace GalveRix.Tests
             lib.OnPXPROG_GwObj_Open += (s, sensor) => { session = s; id = sensor; };
             lib.OnPXPROG_GwObj_Close += () => closed = true;
             lib.OnPXPROG_CollObj_Stop += () => stopped = true;
-            lib.OnPXPROG_GwObj_TXRX += (c, r, t, d) => answers.Add(new Answer { Command = c, Received = r, TimeDiff = d });
+            lib.OnPXPROG_GwObj_TXRX += (c, r, t, d) => answers.Add(new Answer { Received = r, TimeDiff = d });
 
             Assert.True(lib.LibStart());
             Assert.True(lib.USBConnect());
@@ -60,17 +59,17 @@ namespace GalveRix.Tests
             Assert.NotEqual(0u, session);
             Assert.NotEqual("000000", id.ToString().Substring(0, 6));
 
-            lib.PXPROG_GwObj_TXRX_Write(46, new byte[] { 0x34, 0x12 });
+            lib.PXPROG_GwObj_TXRX_Write(PXSonicSensor.OBJ_SONDERFUNKTION, new byte[] { 0x34, 0x12 });
             Assert.True(Ui.Pump(() => answers.Count == 1));
             Assert.Equal(new byte[] { 46 }, answers[0].Received);
-            lib.PXPROG_GwObj_TXRX_Read(46, 4);
+            lib.PXPROG_GwObj_TXRX_Read(PXSonicSensor.OBJ_SONDERFUNKTION, PXSonicSensor.OBJ_SONDERFUNKTION_EXP);
             Assert.True(Ui.Pump(() => answers.Count == 2));
             Assert.Equal(new byte[] { 46, 0x34, 0x12, 0 }, answers[1].Received);
 
             string log = Path.GetTempFileName();
             lib.StartLogging(new string[] { "TEST-SENSOR", "0x1", "20%", "50%", "First echo" });
             answers.Clear();
-            lib.PXPROG_CollObj_Start(0x10, 7);
+            lib.PXPROG_CollObj_Start(PXSonicSensor.OBJ_MESSWERT, PXSonicSensor.OBJ_MESSWERT_EXP);
             Assert.True(Ui.Pump(() => answers.Count >= 5));
             lib.PXPROG_CollObj_Stop();
             Assert.True(Ui.Pump(() => stopped));
@@ -103,7 +102,7 @@ namespace GalveRix.Tests
                 Assert.True(lib.LibStart());
                 Assert.True(lib.USBConnect());
                 Assert.True(Ui.Pump(() => lib.USBConnected));
-                lib.PXPROG_GwObj_TXRX_Read(46, 4);
+                lib.PXPROG_GwObj_TXRX_Read(PXSonicSensor.OBJ_SONDERFUNKTION, PXSonicSensor.OBJ_SONDERFUNKTION_EXP);
                 Assert.True(Ui.Pump(() => error != null));
                 Assert.Equal(Error.SensorNotOpen, error);
             }

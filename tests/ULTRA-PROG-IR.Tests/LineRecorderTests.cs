@@ -105,7 +105,7 @@ namespace GalveRix.Tests
             Run(true, false, (lib, uc, rec) =>
             {
                 // an error answer of the sensor (to a write of the read-only SensorID) arrives while the recorder waits for the range
-                lib.PXPROG_GwObj_TXRX_Write(8, new byte[] { 0, 0 });
+                lib.PXPROG_GwObj_TXRX_Write(PXSonicSensor.OBJ_SENSOR_ID, new byte[] { 0, 0 });
                 Window.Find<Button>(uc, "btn_Start").PerformClick();
                 string error = ErrorDescription.GetDescription(Error.ECC_ERROR);
                 Assert.True(Ui.Pump(() => Window.Find<Label>(uc, "lbl_Message").Text == error));
@@ -132,7 +132,7 @@ namespace GalveRix.Tests
                     Assert.True(Ui.Pump(() => lib.SensorOpened));
                 }
                 if (collRunning)
-                    lib.PXPROG_CollObj_Start(0x10, 7);
+                    lib.PXPROG_CollObj_Start(PXSonicSensor.OBJ_MESSWERT, PXSonicSensor.OBJ_MESSWERT_EXP);
                 Form host = new Form();
                 UC_Linienschreiber uc = new UC_Linienschreiber(lib, host, collRunning, (ushort)(collRunning ? 3000 : 0), false, sensorParams);
                 host.ClientSize = uc.Size;
