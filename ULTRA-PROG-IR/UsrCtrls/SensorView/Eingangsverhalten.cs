@@ -611,8 +611,8 @@ namespace GalveRix.UsrCtrls.SensorView
             if (guilock)
                 return;
             guilock = true;
-            sensor.SetFSMBetriebsartenAktiv(Helper.GetFSMBetriebsartConst((string)cbo_Multiplex.SelectedItem));
             aktiveFsmBetriebsart = Helper.GetFSMBetriebsartConst((string)cbo_Multiplex.SelectedItem);
+            sensor.SetFSMBetriebsartenAktiv(aktiveFsmBetriebsart);
             EnDisableGraphics();    // synchronisations freigabe
             guilock = false;
         }
