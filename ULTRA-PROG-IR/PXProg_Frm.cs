@@ -223,6 +223,7 @@ namespace GalveRix
                 return;
             }
             showSensor(sensor, openFileDialog1.FileName);
+            ResetAsterisk();
         }
 
         private bool save()
@@ -819,10 +820,7 @@ namespace GalveRix
 
         private void tsb_Oeffnen_Click(object sender, EventArgs e)
         {
-            PXSonicSensor before = this.xmlSensor;
             openFile();
-            if (this.xmlSensor != before)
-                ResetAsterisk();
         }
 
         private void tsb_Speichern_Click(object sender, EventArgs e)
