@@ -25,6 +25,7 @@ namespace GalveRix
                 dst = new List<PXVariant>(arr);
                 for (int i = 0; i < src.Count; i++)
                 {
+                    dst[i] = new PXVariant { name = src[i].name, data = src[i].data };
                     deepcopy(ref dst[i].attributes, src[i].attributes);
                 }
             }

@@ -243,6 +243,9 @@ namespace GalveRix.Tests
                 Assert.True(Window.Get<ushort>(view, "echo5") > Window.Get<ushort>(view, "echo1"));
                 Window.Click(frm, "menu_Extras_MesswertTelegramme_Messwert", "menu_Extras_MesswertTelegramme_Click");
                 Assert.False(echos.Visible);
+                // the maximum is raised before the echo count is set
+                view.InitEchoNumUpDown(true, 3, 5);
+                Assert.Equal(3, echos.Value);
 
                 Window.Get<ToolStripButton>(frm, "tsb_Abstand").PerformClick();
                 Assert.False(view.ShowDistance);

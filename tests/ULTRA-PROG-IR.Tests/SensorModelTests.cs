@@ -94,6 +94,15 @@ namespace GalveRix.Tests
                 bool schliesser = false, prog = false;
                 Assert.True(loaded.GetSchaltausgangSchliesser("SCHALTAUSGANG1", ref schliesser, ref prog));
                 Assert.True(schliesser && prog);
+
+                // a copy holds its own variants: a change in it leaves the sensor as it was
+                PXSonicSensor copy = new PXSonicSensor(sensor);
+                MinMaxDef range = new MinMaxDef();
+                Assert.True(copy.GetErfassungsbereich(ref range, ref prog));
+                range.Actual = 1000;
+                copy.SetErfassungsbereich(range);
+                Assert.True(sensor.GetErfassungsbereich(ref range, ref prog));
+                Assert.Equal(3000, (ushort)range.Actual);
             }
             finally
             {

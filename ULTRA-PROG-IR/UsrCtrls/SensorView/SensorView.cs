@@ -1680,8 +1680,8 @@ namespace GalveRix.UsrCtrls.SensorView
         public void InitEchoNumUpDown(bool visible, int act_echos, int max_echos)
         {
             this.lblNumUpDown.Visible = this.numUpDown.Visible = visible;
-            numUpDown.Value = act_echos;
             numUpDown.Maximum = max_echos;
+            numUpDown.Value = act_echos;
         }
 
         /// <summary>
